@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AttackCannonDecide : AttackCharacterDecide {
+	public AttackCannonDecide()
+	{
+	}
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class DailyQuestNotification : LobbyNotification
+{
+    [SerializeField]
+    private GameObject noticeObject;
+
+    private void Awake()
+    {
+        var buttonObject = GetComponent<Button>();
+        buttonObject.onClick.AddListener(OffNotice);
+    }
+
+    public override bool IsAllowNotice()
+    {
+        var listview = DataController.Instance.shopdataController.listDailyQuestDatas;
+        for (int i = 0; i < listview.Length; i++)
+        {
+            if (!listview[i].IsDoneThisQuest())
+                continue;
+
+            if (listview[i].IsReceived())
+                continue;
+
+            return true;
+        }
+        return false;
+    }
+
+    public override void ShowNotification()
+    {
+        base.ShowNotification();
+        noticeObject.SetActive(true);
+    }
+
+    private void OffNotice()
+    {
+        noticeObject.SetActive(false);
+    }
+}

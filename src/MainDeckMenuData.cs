@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MainDeckMenuData : MonoBehaviour
+{
+    public Sprite[] imageShows;
+    public string[] nameOfZone;
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class RecoverySkillBuilder : BaseSkillSpecialBuilder
+{
+    public override void ActiveSkillSpecial()
+    {
+        base.ActiveSkillSpecial();
+        for (int i = 0; i < playerController.listCharacter.Count; i++)
+        {
+            playerController.listCharacter[i].RecoveryHP();
+            playerController.sceneManager.uiBattleController.listElementCardBattle[i].ResetCounter();
+        }
+        AudioAssistant.Shot(StringHelper.MAGIC_RECOVERTY_ACTIVE);
+    }
+
+    protected override void GetInfoMagicSkill()
+    {
+        levelCurrentMagicSpell = dataControllers.userController.listTowerUpgrader[4].level;
+        timeReloadSkill = dataControllers.shopdataController.listDataMagicSpell[4].listInfoUpdate[levelCurrentMagicSpell];
+    }
+
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class WeaponKnightController : MonoBehaviour {
+	void Start()
+	{
+	}
+	
+	void Update()
+	{
+	}
+}
