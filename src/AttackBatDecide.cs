@@ -21,14 +21,14 @@ public class AttackBatDecide : AttackCharacterDecide {
             return result;
         }
 
-        result = IsAttack(characterController.infoParameter.rangerAttackShort, BaseCharacterController.TypeAttack.ATTACK_SHORT);
+        result = IsAttack(characterController.infoParameter.rangerAttackShort, TypeAttack.ATTACK_SHORT);
 
         if (result)
         {
             return result;
         }
 
-        result = IsAttack(characterController.infoParameter.rangerAttackLong, BaseCharacterController.TypeAttack.ATTACK_LONG);
+        result = IsAttack(characterController.infoParameter.rangerAttackLong, TypeAttack.ATTACK_LONG);
         return result;
     }
 
@@ -44,12 +44,12 @@ public class AttackBatDecide : AttackCharacterDecide {
                 return result;
             }
 
-            result = IsAttack(characterController.infoParameter.rangerAttackSpecial, BaseCharacterController.TypeAttack.ATTACK_SPECIAL);
+            result = IsAttack(characterController.infoParameter.rangerAttackSpecial, TypeAttack.ATTACK_SPECIAL);
         }
         return result;
     }
 
-    private bool IsAttack(float rangerAttack, BaseCharacterController.TypeAttack typeAttack)
+    private bool IsAttack(float rangerAttack, TypeAttack typeAttack)
     {
         float posEnemyX = DIS_MAX;
         bool result = false;
@@ -70,13 +70,13 @@ public class AttackBatDecide : AttackCharacterDecide {
             if (!otherController.infoParameter.isMoveGroud)
             {
                 // Bat khong danh bay dc voi S3
-                if (typeAttack == BaseCharacterController.TypeAttack.ATTACK_SPECIAL)
+                if (typeAttack == TypeAttack.ATTACK_SPECIAL)
                 {
                     continue;
                 }
 
                 // chi danh duoc attack short
-                if (typeAttack == BaseCharacterController.TypeAttack.ATTACK_SHORT)
+                if (typeAttack == TypeAttack.ATTACK_SHORT)
                 {
                     // Nếu rag đánh < dis attack hiện cạnh & < distance hiện tại thì add character. Chỉ đánh dc attac short nen chi add tam thoi khi co short
                     // Vậy dịch chuyển thì phải tìm lại vị trí mục tiêu
@@ -99,14 +99,14 @@ public class AttackBatDecide : AttackCharacterDecide {
                 // Biên là interpolateAttack. p = |   (p-p1) - biên   | = 18.5  > tầm đánh = 3, không đánh được vì khi vào là focus vào địch đầu tiên
                 // Biên là interpolateAttack. p = |  posEnemyX +  biên   | = 18.5- 3  =15.5>tầm đánh = 3 không đánh được
                 // Chấp nhận giá trị lớn hơn nếu đánh xa hơn
-                if (typeAttack == BaseCharacterController.TypeAttack.ATTACK_SHORT)
+                if (typeAttack == TypeAttack.ATTACK_SHORT)
                 {
                     continue;
                 }
 
                 GetDistInterpolate(characterController, otherController);
                 
-                if (typeAttack == BaseCharacterController.TypeAttack.ATTACK_SPECIAL)
+                if (typeAttack == TypeAttack.ATTACK_SPECIAL)
                 {
                     // song le vi tri dance attack
                     if (posEnemyX > rangerAttack + distInterpolateAttack / 2.0f)

@@ -43,7 +43,7 @@ public class AttackChampionDicede : AttackCharacterDecide {
                 continue;
             }
 
-            characterController.infoParameter.typeAttack = BaseCharacterController.TypeAttack.ATTACK_SHORT;
+            characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SHORT;
             posTarget = characterController.playerControllerOther.listCharacter[i].publicInfo.pointByHit.position;
             result = true;
         }
@@ -57,7 +57,7 @@ public class AttackChampionDicede : AttackCharacterDecide {
 
             // Lay trung tam tower attack
             posTarget = characterController.towerControllerOther.mtrans.position;
-            characterController.infoParameter.typeAttack = BaseCharacterController.TypeAttack.ATTACK_SHORT;
+            characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SHORT;
             result = true;
         }
 
@@ -106,7 +106,7 @@ public class AttackChampionDicede : AttackCharacterDecide {
             }
 
             distMin = posEnemyX;
-            characterController.infoParameter.typeAttack = BaseCharacterController.TypeAttack.ATTACK_SPECIAL;
+            characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SPECIAL;
             posTarget = characterController.playerControllerOther.listCharacter[i].publicInfo.pointByHit.position;
             characterController.infoParameter.posTarget = posTarget;
             result = true;
@@ -121,7 +121,7 @@ public class AttackChampionDicede : AttackCharacterDecide {
 
             // Lay trung tam tower attack
             posTarget = characterController.towerControllerOther.mtrans.position;
-            characterController.infoParameter.typeAttack = BaseCharacterController.TypeAttack.ATTACK_SPECIAL;
+            characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SPECIAL;
             characterController.infoParameter.posTarget = posTarget;
             result = true;
 

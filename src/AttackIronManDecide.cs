@@ -113,7 +113,7 @@ public class AttackIronManDecide : AttackCharacterDecide
                 continue;
             }
 
-            float tempInterpolate = GetDistInterpolate(characterController, tempCharacterOther);
+            GetDistInterpolate(characterController, tempCharacterOther);
 
             distTemp = characterController.mtrans.position.x - tempCharacterOther.mtrans.position.x;
             distTemp = Mathf.Abs(distTemp);

@@ -24,7 +24,7 @@ public class AttackWarriorState : AttackCharacterState
     {
         yield return timeCountDown;
 
-        if (typeAttack == TypeAttack.ATTACK_SPECIAL)
+        if (typeAttack == (int)TypeAttack.ATTACK_SPECIAL)
         {
             characterController.stateParameter.isReduceDamage = false;
         }

@@ -27,7 +27,7 @@ public class LevelAccquireElement : MonoBehaviour
         this.levelDiff = levelElement.levelDiff;
 
         levelName.text = string.Format("Level : {0} - {1} {2}", indexThisLevel.x + 1, indexThisLevel.y + 1, levelDiff);
-        normalObject.sprite = levelDiff == LevelDifficult.Normal ? sprNormal : sprElite;
+        normalObject.sprite = levelDiff == LevelDifficult.NORMAL ? sprNormal : sprElite;
         LevelCampaign levelCampaign = dat.shopdataController.listChapterCampaign[indexThisLevel.x].listLevelsCampaign[indexThisLevel.y];
         isPassThisLevel = dat.userController.GetStarLevel(StringHelper.keyLevelId(levelCampaign.id, levelDiff)) > 0;
         imgClicker.color = isPassThisLevel ? clickNormalColor : ckickFadeColor;

@@ -306,7 +306,7 @@ public class TowerController : MonoBehaviour
     {
         if (idTower == 0)
         {
-            aniController.PlayQueueTowAni("idle2", false, "idle", true);
+            aniController.PlayQueueTowAni("idle2", false, "idle", true, 0);
         }
     }
 }

@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class BaseItemReward
+{
+    public BaseDataUserID id;
+    public int quantity;
+}

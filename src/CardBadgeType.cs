@@ -1,0 +1,5 @@
+public enum CardBadgeType
+{
+    DailyQuest = (int)DailyQuestTypeId.CompleteDailyQuest,
+    ExtraHeroCard = (int)DailyQuestTypeId.WatchVideoReward
+}

@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class ChestData
+{
+    public int idChest;
+    public typeOfChest chestType;
+}

@@ -1,0 +1,5 @@
+public enum CoinOrGem
+{
+    Coin = 0,
+    Gem = 1
+}

@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class ComponentItem
+{
+    public IdItem itemNeed;
+    public int quantity = 1;
+}

@@ -1,0 +1,6 @@
+namespace DebugX
+{
+    public static class Debug
+    {
+    }
+}

@@ -1,0 +1,4 @@
+public class HeroCrew
+{
+    public IDHeroes[] crew = new IDHeroes[6];
+}

@@ -1,0 +1,28 @@
+public enum IDCards
+{
+    ArcherCard = 100,
+    AssasinCard = 101,
+    BarbedArcherCard = 102,
+    BlazeBreathCard = 103,
+    CatapultMageCard = 104,
+    CavalryCard = 105,
+    DragonCard = 106,
+    DragonWarriorCard = 107,
+    ExecutionerCard = 108,
+    FireCard = 109,
+    HitCard = 110,
+    LightningCard = 111,
+    LightningAssasinCard = 112,
+    MarksmanCard = 113,
+    MusketInfantryCard = 114,
+    PiratesCard = 115,
+    PistolierCard = 116,
+    MinionMeleeCard = 117,
+    MinionSniperCard = 118,
+    BossMeleeCard = 119,
+    BossSniperCard = 120,
+    Turret01Card = 121,
+    Turret02Card = 122,
+    Turret03Card = 123,
+    Turret04Card = 124
+}

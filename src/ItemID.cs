@@ -1,0 +1,7 @@
+namespace QuasaNex
+{
+    public enum ItemID
+    {
+        StaminaRecover = (int)UserData.PurchseStaminaCount
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public class ItemReward
+{
+    public int id;
+    public int quantity;
+    public float percent = 100;
+}

@@ -1,0 +1,5 @@
+public enum LevelDifficult
+{
+    NORMAL = 0,
+    ELITE = 1
+}

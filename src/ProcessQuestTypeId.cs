@@ -1,0 +1,6 @@
+public enum ProcessQuestTypeId
+{
+    ThreeStarNormalLevel = 2000,
+    ThreeStarEliteLevel = 2001,
+    UpgradeTower = 2004
+}

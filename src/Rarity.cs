@@ -1,0 +1,8 @@
+public enum Rarity
+{
+    Common = 1,
+    Uncommon = 2,
+    Rare = 3,
+    Epic = 4,
+    Legendary = 5
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "DataCard.asset", menuName = "ScriptableObject/DataShopCard")]
+public class ShopDataCard : AbstractItemShop
+{
+    public Rarity theStartRarity;
+}

@@ -1,0 +1,7 @@
+public enum TYPE_OBJ_IN_GAME
+{
+    SKILL_FIRE = 1,
+    WEAPON_S2_KING_FROZEN = 2,
+    ICE_KING_FROZEN = 3,
+    EXPLOSION_SPIDER_GREEN = 5
+}

@@ -1,0 +1,4 @@
+public enum TypeModeCampaign
+{
+    BASE = 0
+}

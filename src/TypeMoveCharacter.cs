@@ -1,0 +1,5 @@
+public enum TypeMoveCharacter
+{
+    GROUND = 0,
+    SKY = 1
+}

@@ -1,0 +1,5 @@
+public enum TypeResultLevel
+{
+    WIN = 0,
+    LOSE = 1
+}

@@ -1,0 +1,5 @@
+public enum TypeReward
+{
+    BASE_DATA = 0,
+    CARD = 1
+}

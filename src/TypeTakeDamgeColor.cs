@@ -1,0 +1,4 @@
+public enum TypeTakeDamgeColor
+{
+    CRITCAL = 0
+}

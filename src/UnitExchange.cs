@@ -1,0 +1,5 @@
+public enum UnitExchange
+{
+    Coin = 0,
+    Stamina = 1
+}

@@ -1,0 +1,12 @@
+// Stand-in for Unity's RaycastHit2D: not the real library.
+namespace UnityEngine
+{
+    public struct RaycastHit2D
+    {
+        public Collider2D collider { get; internal set; }
+        public Vector2 point { get; internal set; }
+        public float distance { get; internal set; }
+
+        public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
+    }
+}
