@@ -27,6 +27,7 @@ public static class Program
 
     public static void Start()
     {
+        EngineLoop.Reset();
         Scenes.Register();
         Scenes.LoadFirst();
         EngineLoop.Frame(EngineLoop.FrameLength);

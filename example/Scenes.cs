@@ -1,18 +1,24 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 
 // Builds each scene's objects and prefabs in code, as the scene files would hold them.
 public static class Scenes
 {
-    public const string Empty = "Empty";
-
+    // Builds the prefabs (registered with Resources by path) and registers the scene builders.
     public static void Register()
     {
-        SceneManager.RegisterScene(Empty, () => { });
+        SceneManager.RegisterScene(StringHelper.NAME_SCENE_LOADING, () => EventSystemObject());
     }
 
     public static void LoadFirst()
     {
-        SceneManager.LoadScene(Empty);
+        SceneManager.LoadScene(StringHelper.NAME_SCENE_LOADING);
+    }
+
+    // Every scene holds an EventSystem, as a Unity scene with UI does.
+    public static GameObject EventSystemObject()
+    {
+        return new GameObject("EventSystem", typeof(EventSystem));
     }
 }
