@@ -38,6 +38,10 @@ namespace UnityEngine
 
         public static void Save()
         {
+            if (values == null)
+            {
+                Reload();
+            }
             string path = Path.GetFullPath(FilePath);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             using FileStream stream = File.Create(path);
