@@ -18,6 +18,7 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
+            InvokePersistent();
             foreach (Delegate call in Calls())
             {
                 ((UnityAction)call)();
@@ -40,6 +41,7 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0)
         {
+            InvokePersistent(arg0);
             foreach (Delegate call in Calls())
             {
                 ((UnityAction<T0>)call)(arg0);
