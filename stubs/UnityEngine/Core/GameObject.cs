@@ -172,7 +172,37 @@ namespace UnityEngine
             return component;
         }
 
+        // The whole subtree takes its new state first, then its scripts get their messages (so an Awake sees its active children).
         internal void UpdateActive()
+        {
+            List<GameObject> changed = new List<GameObject>();
+            MarkActive(changed);
+            foreach (GameObject go in changed)
+            {
+                bool now = go.activeFlag;
+                foreach (Component component in go.components.ToArray())
+                {
+                    if (go.activeFlag != now)
+                    {
+                        break;
+                    }
+                    MonoBehaviour behaviour = component as MonoBehaviour;
+                    if (behaviour != null && !behaviour.destroyed)
+                    {
+                        if (now)
+                        {
+                            behaviour.Activate();
+                        }
+                        else
+                        {
+                            behaviour.Deactivate();
+                        }
+                    }
+                }
+            }
+        }
+
+        private void MarkActive(List<GameObject> changed)
         {
             Transform parent = transformComponent.parent;
             bool now = selfActive && !dying && (parent == null || parent.gameObject.activeFlag);
@@ -181,32 +211,10 @@ namespace UnityEngine
                 return;
             }
             activeFlag = now;
-            foreach (Component component in components.ToArray())
+            changed.Add(this);
+            foreach (Transform child in transformComponent.children)
             {
-                if (activeFlag != now)
-                {
-                    return;
-                }
-                MonoBehaviour behaviour = component as MonoBehaviour;
-                if (behaviour != null && !behaviour.destroyed)
-                {
-                    if (now)
-                    {
-                        behaviour.Activate();
-                    }
-                    else
-                    {
-                        behaviour.Deactivate();
-                    }
-                }
-            }
-            foreach (Transform child in transformComponent.children.ToArray())
-            {
-                if (activeFlag != now)
-                {
-                    return;
-                }
-                child.gameObject.UpdateActive();
+                child.gameObject.MarkActive(changed);
             }
         }
 
