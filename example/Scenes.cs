@@ -8,7 +8,7 @@ public static class Scenes
     // Builds the prefabs (registered with Resources by path) and registers the scene builders.
     public static void Register()
     {
-        SceneManager.RegisterScene(StringHelper.NAME_SCENE_LOADING, () => EventSystemObject());
+        SceneManager.RegisterScene(StringHelper.NAME_SCENE_LOADING, LoadingScene.Build);
     }
 
     public static void LoadFirst()

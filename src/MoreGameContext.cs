@@ -4,10 +4,10 @@ using UnityEngine;
 
 public class MoreGameContext
 {
+    public static string url = "http://api.moregames.example:8080/FatCAt/apps/search/findByType";
 
     public static IEnumerator LoadJSON()
     {
-        string url = "http://api.moregames.example:8080/FatCAt/apps/search/findByType";
         string surfix = "?type=0";
         WWW www = new WWW(url+surfix);
 
