@@ -9,6 +9,11 @@ public static class Scenes
     public static void Register()
     {
         SceneManager.RegisterScene(StringHelper.NAME_SCENE_LOADING, LoadingScene.Build);
+        HeroUpgradeZone.Register();
+        BattleDeckZone.Register();
+        InventoryZone.Register();
+        TowerUpgradeZone.Register();
+        BuildUpScene.Register();
     }
 
     public static void LoadFirst()
