@@ -171,6 +171,9 @@ public static class Program
         Button button = node.GetComponent<Button>();
         if (button != null)
             text.Append(button.interactable ? " [button]" : " [button, off]");
+        Image image = node.GetComponent<Image>();
+        if (image != null && image.material != null)
+            text.Append(" (").Append(image.material.name).Append(')');
         Toggle toggle = node.GetComponent<Toggle>();
         if (toggle != null)
             text.Append(toggle.isOn ? " [toggle on]" : " [toggle off]");

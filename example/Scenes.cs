@@ -9,6 +9,11 @@ public static class Scenes
     public static void Register()
     {
         SceneManager.RegisterScene(StringHelper.NAME_SCENE_LOADING, LoadingScene.Build);
+        SceneManager.RegisterScene(DataConfig.HASH_ID_SCENE[SceneName.LOBBY_SCENE], LobbyScene.Build);
+        BeginDailyScreen.Register();
+        DailyScreen.Register();
+        RatePopUpScreen.Register();
+        LevelUpScreen.Register();
     }
 
     public static void LoadFirst()
