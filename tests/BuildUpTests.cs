@@ -79,12 +79,13 @@ public class BuildUpTests
         ProfileUserController user = OpenBuildUp();
         string upgrade = "click " + MENU + "/TowerZone/Content/TowerElement(Clone)[0]/UpgradeBtn";
         TowerUpgradeInventory tower = user.GetTowerUpgradeInven(500);
+        int coin = user.coin;
         Program.Execute("click " + MENU + "/Content/Tower");
         Program.Execute(upgrade);
         Assert.Equal(2, tower.level);
-        Assert.Equal(4800, user.coin);
+        Assert.Equal(coin - 200, user.coin);
 
-        user.AddCoin(-4700);
+        user.AddCoin(100 - user.coin);
         Program.Execute(upgrade);
         Assert.Equal(2, tower.level);
 
