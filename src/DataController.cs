@@ -227,6 +227,11 @@ public class DataController : MonoBehaviour
         return FromTable(shopdataController.listBaseCoinUpgradeSkill, indexSkill);
     }
 
+    public int GetCoinToPowerUpHero(int level)
+    {
+        return FromTable(shopdataController.listCoinPowerUpHero, level);
+    }
+
     public static int GetCoinToPowerUpTowerData(int level)
     {
         List<int> levelCoin = Instance.shopdataController.towerUpgradeCoinCost.levelCoin;

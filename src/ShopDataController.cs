@@ -41,6 +41,7 @@ public class ShopDataController : ScriptableObject
     [Header("Bonus tables")]
     public float[] listRateBonusLevelSkill;
     public int[] listBaseCoinUpgradeSkill;
+    public int[] listCoinPowerUpHero;
     public int[] listFusionCost;
     public int[] listCardToGetUnit;
     public float rateBonusLevel;

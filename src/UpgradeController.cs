@@ -260,6 +260,7 @@ public class UpgradeController : MonoBehaviour {
         {
             userData.AddQuantityItem((int)componentItem.itemNeed, -componentItem.quantity);
         }
+        userData.AddCoin(-dataItem.getFusionCost);
         userData.AddQuantityItem(dataItem.id, 1);
         skillView.DoFusionTree();
         ReloadStatus();
