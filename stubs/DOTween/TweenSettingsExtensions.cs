@@ -10,13 +10,6 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T SetLoops<T>(this T t, int loops) where T : Tween
-        {
-            if (t == null || !t.active || t.started || t.sequenceParent != null) return t;
-            t.loops = loops < -1 ? -1 : (loops == 0 ? 1 : loops);
-            return t;
-        }
-
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
         {
             if (t == null || !t.active || t.started || t.sequenceParent != null) return t;
