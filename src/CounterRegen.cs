@@ -32,11 +32,6 @@ public class CounterRegen : MonoBehaviour
         SaveTime();
     }
 
-    private void Start()
-    {
-        SaveTime();
-    }
-
     private void SaveTime()
     {
         PlayerPrefs.SetString(key, nextTime.ToBinary().ToString());
