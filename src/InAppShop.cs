@@ -9,7 +9,7 @@ public class InAppShop : MonoBehaviour, IStoreListener
     public delegate void DoneBuyItem(string id);
     public static DoneBuyItem delegateDoneBuyItem;
 
-    public const string PREFIX_PRODUCT = "com.rocket.battle.royal.";
+    private const string PREFIX_PRODUCT = "com.rocket.battle.royal.";
     private const string PATH_GEM_SHOP = "Prefabs/UI/GemShop";
 
     [SerializeField]
