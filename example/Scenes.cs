@@ -8,7 +8,12 @@ public static class Scenes
     // Builds the prefabs (registered with Resources by path) and registers the scene builders.
     public static void Register()
     {
-        SceneManager.RegisterScene(StringHelper.NAME_SCENE_LOADING, () => EventSystemObject());
+        SceneManager.RegisterScene(StringHelper.NAME_SCENE_LOADING, LoadingScene.Build);
+        SceneManager.RegisterScene(DataConfig.HASH_ID_SCENE[SceneName.LOBBY_SCENE], LobbyScene.Build);
+        BeginDailyScreen.Register();
+        DailyScreen.Register();
+        RatePopUpScreen.Register();
+        LevelUpScreen.Register();
     }
 
     public static void LoadFirst()
