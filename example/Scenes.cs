@@ -19,6 +19,8 @@ public static class Scenes
         InventoryZone.Register();
         TowerUpgradeZone.Register();
         BuildUpScene.Register();
+        HeroPrefabs.Register();
+        GameScene.Register();
     }
 
     public static void LoadFirst()

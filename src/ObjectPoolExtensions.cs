@@ -6,4 +6,9 @@ public static class ObjectPoolExtensions
     {
         return Object.Instantiate(prefab);
     }
+
+    public static void Recycle(this GameObject obj)
+    {
+        obj.SetActive(false);
+    }
 }

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class StateControllerFsm : MonoBehaviour
+{
+    public StateFsm currentState;
+    public bool isInit;
+
+    public virtual void Init()
+    {
+    }
+
+    public virtual void UpdateState()
+    {
+        if (!isInit)
+        {
+            return;
+        }
+        currentState.UpdateState();
+    }
+
+    public virtual void TransitionToState(StateFsm nextState)
+    {
+        if (nextState == null || nextState == currentState)
+        {
+            return;
+        }
+        currentState.EndState();
+        currentState = nextState;
+        nextState.StartState();
+    }
+}

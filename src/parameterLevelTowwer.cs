@@ -1,0 +1,6 @@
+public class parameterLevelTowwer
+{
+    public int gateHp;
+    public int manaRegen;
+    public int manaPool;
+}
