@@ -90,7 +90,7 @@ public static class LobbyScene
         global::Build.Set(menu, "processQuestInstance", Resources.Load<GameObject>("Prefabs/UI/ProcessQuest"));
 
         EventButton("BtnCampaign", lobby, events, "OnClickLevelCampaign");
-        Badge(EventButton("BtnMarket", lobby, events, "OnClickMarket"), typeof(ShopNotice), "objectNotice", typeof(ButtonObject));
+        Badge(global::Build.Button("BtnMarket", lobby), typeof(ShopNotice), "objectNotice", typeof(ButtonObject), typeof(OpenShop));
         Badge(EventButton("BtnChest", lobby, events, "OnClickOpenChest"), typeof(OpenChestNotice), "noticeObject", typeof(ButtonObject));
         EventButton("BtnStarterPack", lobby, events, "OnClickGoToStarterPack");
         Badge(EventButton("BtnDailyQuest", lobby, events, "OnClickGoToDailyQuest"), typeof(DailyQuestNotification), "noticeObject");

@@ -14,6 +14,11 @@ public static class Scenes
         DailyScreen.Register();
         RatePopUpScreen.Register();
         LevelUpScreen.Register();
+        GemShopScreen.Register();
+        ExchangeScreen.Register();
+        StarterPackScreen.Register();
+        SpecialOfferScreen.Register();
+        NewHeroPackScreen.Register();
     }
 
     public static void LoadFirst()

@@ -178,6 +178,7 @@ public class ExchangeManager : MonoBehaviour
                     return;
                 }
                 DataController.Instance.userController.AddCoin(coinReceive);
+                DataController.Instance.userController.AddQuantityItem((int)UserData.PurchaseCoinCount, 1);
                 ScoreBubble.Bubbling(string.Format("{0} + {1}", "Coin", coinReceive), this.transform.position, 3);
                 break;
 

@@ -160,6 +160,16 @@ public class InAppShop : MonoBehaviour, IStoreListener
                 return;
             }
             gemShop = Instantiate(prefab);
+            InAppView inAppView = gemShop.GetComponent<InAppView>();
+            for (int i = 0; i < listGemData.Count; i++)
+            {
+                inAppView.InitItems(listGemData[i]);
+                string price = CheckPrice(listGemData[i].id);
+                if (price != null)
+                {
+                    inAppView.InitPrice(i, price);
+                }
+            }
         }
         gemShop.SetActive(true);
     }

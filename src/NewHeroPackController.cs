@@ -9,6 +9,16 @@ public class NewHeroPackController : MonoBehaviour
     [SerializeField]
     private NewPackData[] listPacks;
 
+    private void OnEnable()
+    {
+        InAppShop.delegateDoneBuyItem += OnBoughtItem;
+    }
+
+    private void OnDisable()
+    {
+        InAppShop.delegateDoneBuyItem -= OnBoughtItem;
+    }
+
     private void BuyItem(string id)
     {
         InAppShop.instance.BuyProduct(id);
@@ -19,7 +29,7 @@ public class NewHeroPackController : MonoBehaviour
         string[] infoSplit = StringHelper.listNewHeroPack;
         for(int i = 0; i < infoSplit.Length; i++)
         {
-            if (string.Equals(id, string.Format("com.example.app.{0}", infoSplit[i]), StringComparison.Ordinal))
+            if (string.Equals(id, string.Format("com.rocket.battle.royal.{0}", infoSplit[i]), StringComparison.Ordinal))
             {
                 var data = listPacks[i];
                 PlayerPrefManager.AddQuantity(10, data.gemBonus);
