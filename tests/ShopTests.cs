@@ -30,7 +30,7 @@ public class ShopTests
         Program.Execute("wait 0.1");
         Program.Click("StarterPack(Clone)/btnBuy");
         Assert.Equal(0, Prefs("Quantity108"));
-        IdItem item = DataController.Instance.shopdataController.listDataHeroes[DataConfig.HASH_ID_HEORES[58]].listComboItem[0].listItem[0];
+        IDItems item = DataController.Instance.shopdataController.listDataHeroes[DataConfig.HASH_ID_HEORES[58]].listComboItem[0].listItem[0];
         ClickPaid("StarterPack(Clone)/btnBuy");
         ClickPaid("StarterPack(Clone)/btnBuy");
         Assert.Equal(30, Prefs("Quantity108"));
