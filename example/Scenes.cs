@@ -14,6 +14,8 @@ public static class Scenes
         DailyScreen.Register();
         RatePopUpScreen.Register();
         LevelUpScreen.Register();
+        DailyQuestScreen.Register();
+        ProcessQuestScreen.Register();
     }
 
     public static void LoadFirst()

@@ -149,6 +149,13 @@ public class DailyQuestController : MonoBehaviour
             ItemReward gift = quest.RewardToday();
             user.AddQuantityItem(gift.id, gift.quantity);
         }
+        else
+        {
+            for(int i = 0; i < quest.listItemReward.Count; i++)
+            {
+                user.AddQuantityItem(quest.listItemReward[i].id, quest.listItemReward[i].quantity);
+            }
+        }
 
         GameMannager.SetReceivedGift(quest.id, true);
         SetState();
