@@ -16,6 +16,7 @@ public static class Scenes
         LevelUpScreen.Register();
         DailyQuestScreen.Register();
         ProcessQuestScreen.Register();
+        OpenChestScreen.Register();
     }
 
     public static void LoadFirst()
