@@ -24,6 +24,9 @@ public static class Scenes
         StarterPackScreen.Register();
         SpecialOfferScreen.Register();
         NewHeroPackScreen.Register();
+        DailyQuestScreen.Register();
+        ProcessQuestScreen.Register();
+        OpenChestScreen.Register();
     }
 
     public static void LoadFirst()
