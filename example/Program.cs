@@ -124,11 +124,34 @@ public static class Program
         {
             if (root.name != parts[0])
                 continue;
-            Transform found = parts.Length == 1 ? root : root.Find(parts[1]);
+            Transform found = parts.Length == 1 ? root : FindChild(root, parts[1]);
             if (found != null && found.gameObject.activeInHierarchy)
                 return found.gameObject;
         }
         throw new ArgumentException("no active object at " + path);
+    }
+
+    // Like Transform.Find; a name ending in [N] is the N-th (from 0) of the children with that name.
+    static Transform FindChild(Transform node, string path)
+    {
+        foreach (string part in path.Split('/'))
+        {
+            Transform next = node.Find(part);
+            int open = part.LastIndexOf('[');
+            int index;
+            if (next == null && open > 0 && part.EndsWith("]") && int.TryParse(part.Substring(open + 1, part.Length - open - 2), out index))
+            {
+                for (int i = 0; i < node.childCount && next == null; i++)
+                {
+                    if (node.GetChild(i).name == part.Substring(0, open) && index-- == 0)
+                        next = node.GetChild(i);
+                }
+            }
+            if (next == null)
+                return null;
+            node = next;
+        }
+        return node;
     }
 
     public static string Show(string path)
