@@ -14,6 +14,7 @@ public static class Scenes
         DailyScreen.Register();
         RatePopUpScreen.Register();
         LevelUpScreen.Register();
+        LevelSelectScreen.Register();
     }
 
     public static void LoadFirst()

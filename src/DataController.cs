@@ -326,6 +326,10 @@ public class DataController : MonoBehaviour
     #region Sprites
     public Sprite GetAvatarHeroesByIDHeroes(int idHero)
     {
+        if (idHero == (int)IDHeroes.NONE)
+        {
+            return null;
+        }
         return dataResource.listIconHeroes[DataConfig.HASH_ID_HEORES[idHero]];
     }
 

@@ -6,6 +6,7 @@ public class ProfileUserController
     private const int MAX_LEVEL_RARITY = 5;
     private const int MAX_LEVEL_TOWER = 50;
     private const string KEY_CURRENT_GROUP = "CurrentGroupDeck";
+    private const string KEY_CURRENT_SKILL = "CurrentSkillTower";
 
     public List<HeroesInventory> listHeroes = new List<HeroesInventory>();
     public List<TowerUpgradeInventory> listTowerUpgrader = new List<TowerUpgradeInventory>();
@@ -226,6 +227,12 @@ public class ProfileUserController
     {
         get { return PlayerPrefs.GetInt(KEY_CURRENT_GROUP, 0); }
         set { PlayerPrefs.SetInt(KEY_CURRENT_GROUP, value); }
+    }
+
+    public int CurrentSkill
+    {
+        get { return PlayerPrefs.GetInt(KEY_CURRENT_SKILL, 0); }
+        set { PlayerPrefs.SetInt(KEY_CURRENT_SKILL, value); }
     }
 
     public HeroCrew GetCurrentHeroDeck()
