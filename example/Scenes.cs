@@ -14,6 +14,11 @@ public static class Scenes
         DailyScreen.Register();
         RatePopUpScreen.Register();
         LevelUpScreen.Register();
+        HeroUpgradeZone.Register();
+        BattleDeckZone.Register();
+        InventoryZone.Register();
+        TowerUpgradeZone.Register();
+        BuildUpScene.Register();
         LevelSelectScreen.Register();
     }
 
