@@ -34,13 +34,15 @@ public class LevelSelectTests
 
         user.AddStamina(10);
         Program.Execute("click " + READY + "BtnStart");
+        string nextScene = GameMannager.nameNextScene;
+        GameMannager.nameNextScene = string.Empty;
         Assert.Equal(5, user.stamina);
         Assert.Equal(1, GameMannager.currentLevelCampaignId);
         Assert.Equal(LevelDifficult.ELITE, GameMannager.levelDifficult);
         Assert.Same(DataController.Instance.shopdataController.listChapterCampaign[0].listLevelsCampaign[1].rewardElite, GameMannager.currentLevelReward);
         Assert.Equal(0, user.CurrentGroup);
         Assert.Equal(2, user.CurrentSkill);
-        Assert.Equal("01 SceneGamePlay", GameMannager.nameNextScene);
+        Assert.Equal("01 SceneGamePlay", nextScene);
         Assert.Equal(StringHelper.NAME_SCENE_LOADING, SceneManager.GetActiveScene().name);
     }
 }
