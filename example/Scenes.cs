@@ -19,6 +19,11 @@ public static class Scenes
         InventoryZone.Register();
         TowerUpgradeZone.Register();
         BuildUpScene.Register();
+        GemShopScreen.Register();
+        ExchangeScreen.Register();
+        StarterPackScreen.Register();
+        SpecialOfferScreen.Register();
+        NewHeroPackScreen.Register();
         LevelSelectScreen.Register();
     }
 
