@@ -27,6 +27,7 @@ public static class Scenes
         DailyQuestScreen.Register();
         ProcessQuestScreen.Register();
         OpenChestScreen.Register();
+        LevelSelectScreen.Register();
     }
 
     public static void LoadFirst()
