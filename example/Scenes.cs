@@ -19,6 +19,15 @@ public static class Scenes
         InventoryZone.Register();
         TowerUpgradeZone.Register();
         BuildUpScene.Register();
+        GemShopScreen.Register();
+        ExchangeScreen.Register();
+        StarterPackScreen.Register();
+        SpecialOfferScreen.Register();
+        NewHeroPackScreen.Register();
+        DailyQuestScreen.Register();
+        ProcessQuestScreen.Register();
+        OpenChestScreen.Register();
+        LevelSelectScreen.Register();
         HeroPrefabs.Register();
         GameScene.Register();
     }
