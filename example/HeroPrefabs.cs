@@ -33,7 +33,7 @@ public static class HeroPrefabs
         new Hero(IDHeroes.Pistolier, typeof(SkeletonController), typeof(DaggerSkeletonController)),
     };
 
-    public const string SKELETON_HERO = "Spine/Heroes/Unit";
+    public const string SKELETON_HERO = "Spine/Heroes/Hero";
 
     public static void Register()
     {

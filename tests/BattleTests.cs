@@ -4,9 +4,14 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class BattleTests
+public class BattleTests : IDisposable
 {
     const string UI = "CanvasBattle/";
+
+    public void Dispose()
+    {
+        GameMannager.isWillShowAnim = false;
+    }
 
     static SceneCampaignController StartLevel(int level, int tutorialDone = 1)
     {
@@ -53,7 +58,6 @@ public class BattleTests
         Program.Execute("wait 1");
         Assert.Equal(1, ((SceneCampaignController)SceneGameController.instance).levelCampaign);
         Assert.Equal(stamina - 5, user.stamina);
-        GameMannager.isWillShowAnim = false;
     }
 
     [Fact]
