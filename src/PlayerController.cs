@@ -76,13 +76,8 @@ public class PlayerController : MonoBehaviour
 
     protected virtual void InitSkillBuilder()
     {
-        List<GameObject> listSkillBuilder = dataController.dataResourceIngame.listSkillBuilder;
-        int idSkill = dataController.userController.CurrentSkill;
-        if (idSkill < 0 || idSkill >= listSkillBuilder.Count || listSkillBuilder[idSkill] == null)
-        {
-            return;
-        }
-        skillBuilder = Instantiate(listSkillBuilder[idSkill], transform).GetComponent<BaseSkillSpecialBuilder>();
+        GameObject prefab = dataController.dataResourceIngame.listSkillBuilder[dataController.userController.CurrentSkill];
+        skillBuilder = Instantiate(prefab, transform).GetComponent<BaseSkillSpecialBuilder>();
         skillBuilder.Init(this, dataController);
     }
 

@@ -20,10 +20,6 @@ public class StateControllerFsm : MonoBehaviour
 
     public virtual void TransitionToState(StateFsm nextState)
     {
-        if (nextState == null || nextState == currentState)
-        {
-            return;
-        }
         currentState.EndState();
         currentState = nextState;
         nextState.StartState();

@@ -46,14 +46,7 @@ public class UIBattlerController : MonoBehaviour
             }
         }
         uiManaController.Init(playerController);
-        if (playerController.skillBuilder != null)
-        {
-            uiMagicSkillController.SetUISkillBuilder(DataController.Instance.userController.CurrentSkill);
-        }
-        else
-        {
-            uiMagicSkillController.gameObject.SetActive(false);
-        }
+        uiMagicSkillController.SetUISkillBuilder(DataController.Instance.userController.CurrentSkill);
         for (int i = 0; i < playerController.listTower.Count; i++)
         {
             SetTxtHpTower(playerController.listTower[i]);
