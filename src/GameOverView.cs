@@ -67,6 +67,7 @@ public class GameOverView : MonoBehaviour
         {
             listStar[i].SetActive(i < numberStar);
         }
+        GameMannager.isWillShowAnim = false;
     }
 
     private void OnClickNext()

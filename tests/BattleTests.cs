@@ -4,14 +4,9 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class BattleTests : IDisposable
+public class BattleTests
 {
     const string UI = "CanvasBattle/";
-
-    public void Dispose()
-    {
-        GameMannager.isWillShowAnim = false;
-    }
 
     static SceneCampaignController StartLevel(int level, int tutorialDone = 1)
     {
