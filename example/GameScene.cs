@@ -22,6 +22,7 @@ public static class GameScene
         global::Build.Prefab("Prefabs/SkillBuilders/SkillFire", typeof(SkillFireBuilder));
         global::Build.Prefab("Prefabs/SkillBuilders/SkillCharge", typeof(ChargeSkillBuilder));
         global::Build.Prefab("Prefabs/SkillBuilders/SkillRecovery", typeof(RecoverySkillBuilder));
+        FireBullPrefab("Prefabs/ObjInGame/Obj1");
         GameObject text = global::Build.Prefab("Prefabs/UI/TextTakeDamage", typeof(ElementShowTakeHP));
         text.GetComponent<ElementShowTakeHP>().txtHp = global::Build.Text("TxtHp", text.transform);
     }
@@ -41,6 +42,22 @@ public static class GameScene
         controller.pointSpawn = HeroPrefabs.Point("PointSpawn", tower.transform, dirSpawn, 0);
         controller.objShield = global::Build.Node("Shield", tower.transform);
         controller.objShield.SetActive(false);
+    }
+
+    // The fire bull that SkillFire sends (listObjIngame 1): a kinematic trigger body running on its placeholder skeleton.
+    static void FireBullPrefab(string path)
+    {
+        GameObject bull = global::Build.Prefab(path, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(SkeletonAnimation), typeof(AniController), typeof(WeaponSkillFireBuilder));
+        bull.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+        BoxCollider2D box = bull.GetComponent<BoxCollider2D>();
+        box.isTrigger = true;
+        box.size = new Vector2(1.5f, 1);
+        box.offset = new Vector2(0, 0.5f);
+        WeaponSkillFireBuilder weapon = bull.GetComponent<WeaponSkillFireBuilder>();
+        weapon.box2d = box;
+        weapon.aniController = bull.GetComponent<AniController>();
+        weapon.aniController.aniSkeleton = bull.GetComponent<SkeletonAnimation>();
+        weapon.aniController.aniSkeleton.skeletonDataAsset = HeroPrefabs.SkeletonData("Spine/ObjInGame/FireBull");
     }
 
     public static void Build()
@@ -131,6 +148,7 @@ public static class GameScene
         skill.imgIcon = global::Build.Add<Image>("Icon", skill.transform);
         skill.imgFill = global::Build.Add<Image>("Fill", skill.transform);
         skill.btSkill = global::Build.Button("BtnSkill", skill.transform);
+        skill.btSkill.interactable = false;
         skill.listIconSkill = new Sprite[3];
         skill.listFx = new GameObject[3];
         for (int i = 0; i < 3; i++)
