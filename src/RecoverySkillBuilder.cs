@@ -8,6 +8,9 @@ public class RecoverySkillBuilder : BaseSkillSpecialBuilder
         for (int i = 0; i < playerController.listCharacter.Count; i++)
         {
             playerController.listCharacter[i].RecoveryHP();
+        }
+        for (int i = 0; i < playerController.sceneManager.uiBattleController.listElementCardBattle.Count; i++)
+        {
             playerController.sceneManager.uiBattleController.listElementCardBattle[i].ResetCounter();
         }
         AudioAssistant.Shot(StringHelper.MAGIC_RECOVERTY_ACTIVE);
