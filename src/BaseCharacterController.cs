@@ -336,6 +336,13 @@ public class BaseCharacterController : MonoBehaviour
         }
     }
 
+    private void OnMouseUpAsButton()
+    {
+        PlayerController playerTouch = playerController.sceneManager.listPlayerController[0];
+        playerTouch.posTouch = mtrans.position;
+        RequestActiveSkillSpecial(playerTouch.idPlayer);
+    }
+
     /// <summary>
     /// Đếm ngươc thời gian skill S3 dame đặc biệt của nhân vật
     /// </summary>
