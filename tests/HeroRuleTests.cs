@@ -1,0 +1,180 @@
+using UnityEngine;
+using Xunit;
+
+public class HeroRuleTests
+{
+    const string UI = "CanvasBattle/";
+
+    static SceneCampaignController Battle(int skill)
+    {
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetInt("tutorialLevel0", 1);
+        Program.Start();
+        DataController.Instance.userController.CurrentSkill = skill;
+        GameMannager.currentLevelCampaignId = 0;
+        GameMannager.levelDifficult = LevelDifficult.NORMAL;
+        GameMannager.currentLevelReward = DataController.Instance.shopdataController.GetChapterByIdLvl(0).GetLvlById(0).rewardNormal;
+        GameMannager.LoadSceneWithLoading(GameMannager.nameSceneGamePlay);
+        Program.Execute("wait 1.5");
+        return (SceneCampaignController)SceneGameController.instance;
+    }
+
+    static BaseCharacterController Spawn(PlayerController player, int idHero, float x, int star = 0)
+    {
+        DataController.Instance.userController.GetHeroInventory(idHero).star = star;
+        player.currentMana = player.dicDataCharacter[idHero].manaCost;
+        player.RequestSpawnHeroes(idHero, 0);
+        BaseCharacterController hero = player.listCharacter[player.listCharacter.Count - 1];
+        hero.mtrans.position = new Vector3(x, 0, 0);
+        return hero;
+    }
+
+    static float FirstHit(BaseCharacterController target)
+    {
+        float hp = target.infoParameter.hp;
+        for (int i = 0; i < 50 && target.infoParameter.hp == hp; i++)
+            Program.Execute("wait 0.1");
+        return hp - target.infoParameter.hp;
+    }
+
+    static float Spell(int index, int idUpgrade)
+    {
+        int level = DataController.Instance.userController.listTowerUpgrader[idUpgrade].level;
+        return DataController.Instance.shopdataController.listDataMagicSpell[index].listInfoUpdate[level];
+    }
+
+    [Fact]
+    public void FireSpellSpendsTheBullOnEnemiesOrOnTheTower()
+    {
+        SceneCampaignController scene = Battle(0);
+        TowerController tower = scene.listTowerEnemy[0];
+        Program.Execute("click " + UI + "MagicSkill/BtnSkill");
+        Program.Execute("wait 30");
+        BaseCharacterController enemy = Spawn(scene.listPlayerController[1], 60, 6);
+        Program.Execute("click " + UI + "MagicSkill/BtnSkill");
+        Program.Execute("wait 2");
+        Assert.Equal(enemy.infoParameter.hpMax - Spell(0, 3), enemy.infoParameter.hp);
+        Assert.Equal(tower.hpMax, tower.hpCurrent);
+
+        enemy.AddHP(-enemy.infoParameter.hpMax);
+        Program.Execute("wait 30");
+        Program.Execute("click " + UI + "MagicSkill/BtnSkill");
+        Program.Execute("wait 3");
+        Assert.Equal(tower.hpMax - Spell(1, 3), tower.hpCurrent);
+    }
+
+    [Fact]
+    public void ChargeSpellReadiesTheSpecialOfEveryOwnHero()
+    {
+        SceneCampaignController scene = Battle(1);
+        Program.Execute("wait 30");
+        BaseCharacterController hero = Spawn(scene.listPlayerController[0], 60, 2);
+        BaseCharacterController enemy = Spawn(scene.listPlayerController[1], 60, 9);
+        Program.Execute("click " + UI + "MagicSkill/BtnSkill");
+        Assert.True(hero.stateParameter.isAbleSkillSpecial);
+        Assert.True(hero.publicInfo.objFxActiveSkill.activeSelf);
+        Assert.False(enemy.stateParameter.isAbleSkillSpecial);
+    }
+
+    [Fact]
+    public void RecoverySpellHealsOwnHeroesAndResetsTheCards()
+    {
+        SceneCampaignController scene = Battle(2);
+        Program.Execute("wait 30");
+        Program.Execute("click " + UI + "Cards/Card3");
+        BaseCharacterController hero = scene.listPlayerController[0].listCharacter[0];
+        hero.AddHP(-100);
+        Program.Execute("click " + UI + "Cards/Card3");
+        Assert.Single(scene.listPlayerController[0].listCharacter);
+        Program.Execute("click " + UI + "MagicSkill/BtnSkill");
+        Assert.Equal(hero.infoParameter.hpMax, hero.infoParameter.hp);
+        Program.Execute("click " + UI + "Cards/Card3");
+        Assert.Equal(2, scene.listPlayerController[0].listCharacter.Count);
+    }
+
+    [Fact]
+    public void APlayersHeroDoesItsSpecialWhenTapped()
+    {
+        SceneCampaignController scene = Battle(0);
+        Program.Execute("wait 5");
+        Program.Execute("click " + UI + "Cards/Card3");
+        BaseCharacterController hero = scene.listPlayerController[0].listCharacter[0];
+        BaseCharacterController enemy = Spawn(scene.listPlayerController[1], 50, 9);
+        Program.Execute("wait 4.5");
+        Assert.True(hero.stateParameter.isAbleSkillSpecial);
+        enemy.stateParameter.isAbleSkillSpecial = true;
+        Program.Execute("click SceneCampaign/Archer(Clone)");
+        Assert.True(enemy.stateParameter.isAbleSkillSpecial);
+
+        Program.Execute("click SceneCampaign/Hit(Clone)");
+        Assert.False(hero.stateParameter.isAbleSkillSpecial);
+        Assert.Same(hero.stateController.attackState, hero.stateController.currentState);
+        Assert.Equal("attack3", hero.aniController.aniSkeleton.state.GetCurrent(0).Animation.Name);
+        Assert.Equal(hero.mtrans.position, scene.listPlayerController[0].posTouch);
+    }
+
+    [Fact]
+    public void ArcherCriticalHitsDoubleItsDamageFromStarFour()
+    {
+        SceneCampaignController scene = Battle(0);
+        BaseCharacterController archer = Spawn(scene.listPlayerController[0], 50, 3, 4);
+        BaseCharacterController enemy = Spawn(scene.listPlayerController[1], 60, 3.5f);
+        enemy.infoParameter.hp = 100000;
+        archer.dataCharacter.listBonousActiveSkills[3].parameter = 101;
+        Assert.Equal(2 * archer.infoParameter.damageShort, FirstHit(enemy));
+        archer.infoParameter.star = 3;
+        Assert.Equal(archer.infoParameter.damageShort, FirstHit(enemy));
+    }
+
+    [Fact]
+    public void RoguesDodgeSomeHitsOnlyAtStarFour()
+    {
+        SceneCampaignController scene = Battle(0);
+        BaseCharacterController dodger = Spawn(scene.listPlayerController[0], 60, 2, 4);
+        BaseCharacterController plain = Spawn(scene.listPlayerController[0], 60, 2, 3);
+        for (int i = 0; i < 50; i++)
+        {
+            dodger.AddHP(-1);
+            plain.AddHP(-1);
+        }
+        Assert.Equal(plain.infoParameter.hpMax - 50, plain.infoParameter.hp);
+        Assert.InRange(dodger.infoParameter.hp, dodger.infoParameter.hpMax - 49, dodger.infoParameter.hpMax - 1);
+    }
+
+    [Fact]
+    public void DwaftHumterAuraStrengthensAlliesWhileItLives()
+    {
+        SceneCampaignController scene = Battle(0);
+        BaseCharacterController before = Spawn(scene.listPlayerController[0], 60, 2);
+        float damage = before.infoParameter.damageShort;
+        BaseCharacterController hunter = Spawn(scene.listPlayerController[0], 63, 2, 4);
+        BaseCharacterController after = Spawn(scene.listPlayerController[0], 60, 2);
+        float aura = before.dataCharacter.damageAttackShort * hunter.dataCharacter.listBonousActiveSkills[3].parameter;
+        Assert.Equal(damage + aura, before.infoParameter.damageShort, 3);
+        Assert.Equal(damage + aura, after.infoParameter.damageShort, 3);
+        Assert.Equal(scene.listPlayerController[0].GetParameterCharacter(63).s1Dame, hunter.infoParameter.damageShort);
+
+        hunter.AddHP(-hunter.infoParameter.hpMax);
+        Program.Execute("wait 2");
+        Assert.Equal(damage, before.infoParameter.damageShort, 3);
+    }
+
+    [Fact]
+    public void CentaurChargeKnocksBackEnemiesThatDoNotResist()
+    {
+        SceneCampaignController scene = Battle(0);
+        BaseCharacterController centaur = Spawn(scene.listPlayerController[0], 55, 3);
+        BaseCharacterController enemy = Spawn(scene.listPlayerController[1], 60, 4);
+        centaur.ChargeFullTimeSkillSpecial();
+        Program.Execute("click SceneCampaign/Cavalry(Clone)");
+        Program.Execute("wait 0.5");
+        Assert.True(enemy.mtrans.position.x > 4.5f);
+
+        enemy.dataCharacter.isResistance = true;
+        float x = enemy.mtrans.position.x;
+        centaur.ChargeFullTimeSkillSpecial();
+        Program.Execute("click SceneCampaign/Cavalry(Clone)");
+        Program.Execute("wait 0.5");
+        Assert.True(enemy.mtrans.position.x <= x);
+    }
+}
