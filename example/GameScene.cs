@@ -91,6 +91,7 @@ public static class GameScene
         ui.uiShowTakeHpController = showTakeHp;
         ui.objMaskInGame = global::Build.Node("MaskInGame", canvas.transform);
         ui.objMaskInGame.SetActive(false);
+        ui.objCanvasTutorial = Resources.Load<GameObject>("Prefabs/UI/CanvasTutorial");
         ui.btnPause = global::Build.Button("BtnPause", canvas.transform);
         ui.btnPause.onClick.AddPersistentListener(Pause(canvas.transform, ui.btnPause.GetComponent<Image>()), "OpenPause");
         ui.gameOverController = GameOver(canvas.transform);

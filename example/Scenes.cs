@@ -30,6 +30,7 @@ public static class Scenes
         LevelSelectScreen.Register();
         HeroPrefabs.Register();
         GameScene.Register();
+        TutorialCanvas.Register();
     }
 
     public static void LoadFirst()
