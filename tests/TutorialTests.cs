@@ -30,9 +30,7 @@ public class TutorialTests
     {
         PlayerPrefs.DeleteAll();
         Program.Start();
-        DataController.Instance.userController.CurrentSkill = 1;
         Play();
-        PlayerController player = SceneGameController.instance.listPlayerController[0];
         Assert.StartsWith("Tap on a unit icon", Npc());
         Step("click " + TUT + "MaskWhite/BtnTutorial", "1", "Summoning costs Mana");
         Step("click " + TUT + "MaskWhite/BtnTutorial", "6", "Your unit is ready to be summoned");
@@ -40,7 +38,7 @@ public class TutorialTests
         Step("click CanvasBattle/Cards/Card3", "6", "Your unit is ready to make the special move");
         Program.Execute("click " + TUT + "MaskWhite/BtnTutorial");
         Assert.Throws<ArgumentException>(() => Npc());
-        player.listCharacter[0].RequestActiveSkillSpecial(0);
+        Program.Execute("click SceneCampaign/Hit(Clone)");
         Step("wait 10", "0", "Tap the icon upgrade your base");
         Assert.Equal(0, PlayerPrefs.GetInt("tutorialLevel0"));
         Step("click CanvasBattle/Mana/BtnUpMana", "2", "Tap the icon to use base's special skill");
