@@ -234,6 +234,7 @@ public class AttackChampionState : AttackCharacterState
         else
         {
             FunctionHelper.ShowDebugColor("target");
+            posTarget = characterController.infoParameter.posTarget;
             if (characterController.directionTower == -1)
             {
                 posTarget.x -= characterController.publicInfo.rangerBody;

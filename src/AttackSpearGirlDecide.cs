@@ -130,7 +130,7 @@ public class AttackSpearGirlDecide : AttackCharacterDecide
             distMin = dist;
             posTarget = characterController.towerControllerOther.mtrans.position;
             characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SPECIAL;
-
+            characterController.infoParameter.posTarget = posTarget;
             ableAttack = true;
         }
         return ableAttack;

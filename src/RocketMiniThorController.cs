@@ -90,7 +90,7 @@ public class RocketMiniThorController : BaseWeaponController
         {
             return;
         }
-        tmpCharacter.AddHP(-characterController.infoParameter.damageShort);
+        tmpCharacter.AddHP(-damageCurrent);
         if (IsActiveKnockBack())
         {
             int dir = -1;
@@ -124,7 +124,7 @@ public class RocketMiniThorController : BaseWeaponController
         {
             return;
         }
-        tmpTower.AddHp(-characterController.infoParameter.damageShort);
+        tmpTower.AddHp(-damageCurrent);
     }
     private System.Collections.IEnumerator DiableFxS3()
     {
