@@ -70,8 +70,7 @@ public static class HeroPrefabs
     {
         foreach (Hero hero in heroes)
         {
-            GameObject prefab = HeroPrefab(hero.id, hero.controller, hero.publicInfo);
-            prefab.GetComponent<SkeletonAnimation>().skeletonDataAsset = SkeletonData(hero.skeleton);
+            GameObject prefab = HeroPrefab(hero.id, hero.controller, hero.publicInfo, hero.skeleton);
             if (hero.specifics != null)
                 hero.specifics(prefab);
             if (hero.weapon != null)
@@ -88,12 +87,12 @@ public static class HeroPrefabs
 
     // Rigidbody2D, BoxCollider2D, the controller, PublicInfoCharacter (or PublicInfoAxe) with its bars, points and layer mask,
     // and a SkeletonAnimation on the placeholder skeleton (attack animations carry the attack event; bones shooter, torso_01, finsh_attack).
-    public static GameObject HeroPrefab(IDHeroes id, Type controller, Type publicInfo)
+    public static GameObject HeroPrefab(IDHeroes id, Type controller, Type publicInfo, string skeletonPath = SKELETON_HERO)
     {
-        return Character("Prefabs/Heroes/" + id, controller, publicInfo);
+        return Character("Prefabs/Heroes/" + id, controller, publicInfo, skeletonPath);
     }
 
-    static GameObject Character(string path, Type controller, Type publicInfo)
+    static GameObject Character(string path, Type controller, Type publicInfo, string skeletonPath = SKELETON_HERO)
     {
         GameObject hero = Build.Prefab(path, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(SkeletonAnimation), controller, publicInfo);
         hero.tag = StringHelper.TAG_CHARACTER;
@@ -101,7 +100,7 @@ public static class HeroPrefabs
         box.size = new Vector2(0.8f, 1.2f);
         box.offset = new Vector2(0, 0.6f);
         SkeletonAnimation skeleton = hero.GetComponent<SkeletonAnimation>();
-        skeleton.skeletonDataAsset = SkeletonData(SKELETON_HERO);
+        skeleton.skeletonDataAsset = SkeletonData(skeletonPath);
 
         PublicInfoCharacter info = hero.GetComponent<PublicInfoCharacter>();
         info.objAllHp = Point("AllHp", hero.transform, 0, 1.5f).gameObject;
@@ -155,10 +154,10 @@ public static class HeroPrefabs
         return hero;
     }
 
-    // A trigger hit box a body's height in front of its object (the offset turns with its scale; a negative length: the art faces +x).
+    // Makes the node's box a trigger a body's height in front of it (the offset turns with its scale; a negative length: its art faces +x).
     static BoxCollider2D TriggerBox(GameObject node, float length, float y)
     {
-        BoxCollider2D box = node.GetComponent<BoxCollider2D>() ?? node.AddComponent<BoxCollider2D>();
+        BoxCollider2D box = node.GetComponent<BoxCollider2D>();
         box.isTrigger = true;
         box.size = new Vector2(Math.Abs(length), 1.2f);
         box.offset = new Vector2(-length / 2, y);
@@ -174,14 +173,14 @@ public static class HeroPrefabs
 
     static void ThrowAxe(GameObject hero)
     {
-        GameObject axe = Build.Node("ThrowAxe", hero.transform, typeof(WeaponAxeController));
+        GameObject axe = Build.Node("ThrowAxe", hero.transform, typeof(BoxCollider2D), typeof(WeaponAxeController));
         TriggerBox(axe, 2.4f, 0.6f);
         hero.GetComponent<PublicInfoAxe>().transAttackThrowAxe = axe.transform;
     }
 
     static void SkyMage(GameObject hero)
     {
-        GameObject beam = Build.Node("WeaponSkyMage", hero.transform, typeof(WeaponSkyMageController));
+        GameObject beam = Build.Node("WeaponSkyMage", hero.transform, typeof(BoxCollider2D), typeof(WeaponSkyMageController));
         WeaponSkyMageController weapon = beam.GetComponent<WeaponSkyMageController>();
         weapon.box2D = TriggerBox(beam, 3.5f, 0.6f);
         hero.GetComponent<SkyMageController>().weaponController = weapon;
@@ -189,7 +188,7 @@ public static class HeroPrefabs
 
     static void GreatHorn(GameObject hero)
     {
-        GameObject horn = Build.Node("WeaponGreatHorn", hero.transform, typeof(WeaponGreatHornController));
+        GameObject horn = Build.Node("WeaponGreatHorn", hero.transform, typeof(BoxCollider2D), typeof(WeaponGreatHornController));
         TriggerBox(horn, 2, 0.6f);
         horn.SetActive(false);
         hero.GetComponent<GreatHornController>().weaponGreatHornController = horn.GetComponent<WeaponGreatHornController>();
@@ -233,7 +232,7 @@ public static class HeroPrefabs
         weapon.GetComponent<BoxCollider2D>().enabled = false;
         WeaponToxicSpider toxic = weapon.GetComponent<WeaponToxicSpider>();
         toxic.transFx = Build.Node("Fx", weapon.transform).transform;
-        GameObject check = Build.Node("CheckCollision", weapon.transform, typeof(WeaponCheckCollision));
+        GameObject check = Build.Node("CheckCollision", weapon.transform, typeof(BoxCollider2D), typeof(WeaponCheckCollision));
         TriggerBox(check, -2.5f, -0.3f);
         check.GetComponent<WeaponCheckCollision>().weaponToxic = toxic;
     }
