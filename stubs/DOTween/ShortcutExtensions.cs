@@ -6,13 +6,6 @@ namespace DG.Tweening
 {
     public static class ShortcutExtensions
     {
-        public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
-        {
-            Vector3 from = Vector3.zero;
-            return Tweener.Create(target, duration, () => from = target.position,
-                p => target.position = Lerp(from, endValue, p, snapping));
-        }
-
         public static Tweener DOMoveX(this Transform target, float endValue, float duration, bool snapping = false)
         {
             float from = 0f;
@@ -35,45 +28,11 @@ namespace DG.Tweening
             });
         }
 
-        public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
-        {
-            Vector3 from = Vector3.zero;
-            return Tweener.Create(target, duration, () => from = target.localPosition,
-                p => target.localPosition = Lerp(from, endValue, p, snapping));
-        }
-
-        public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            float from = 0f;
-            return Tweener.Create(target, duration, () => from = target.localPosition.x, p =>
-            {
-                Vector3 v = target.localPosition;
-                v.x = Lerp(from, endValue, p, snapping);
-                target.localPosition = v;
-            });
-        }
-
-        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            float from = 0f;
-            return Tweener.Create(target, duration, () => from = target.localPosition.y, p =>
-            {
-                Vector3 v = target.localPosition;
-                v.y = Lerp(from, endValue, p, snapping);
-                target.localPosition = v;
-            });
-        }
-
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
         {
             Vector3 from = Vector3.zero;
             return Tweener.Create(target, duration, () => from = target.localScale,
                 p => target.localScale = Lerp(from, endValue, p, false));
-        }
-
-        public static Tweener DOScale(this Transform target, float endValue, float duration)
-        {
-            return target.DOScale(new Vector3(endValue, endValue, endValue), duration);
         }
 
         // X and Z move evenly; Y follows the straight line plus numJumps arcs of height jumpPower.
