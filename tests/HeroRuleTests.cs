@@ -142,6 +142,24 @@ public class HeroRuleTests
     }
 
     [Fact]
+    public void WolfKnightIsRebornOnceAtStarFour()
+    {
+        SceneCampaignController scene = Battle(0);
+        PlayerController player = scene.listPlayerController[0];
+        player.dicDataCharacter[68] = player.GetParameterCharacter(68);
+        BaseCharacterController wolf = Spawn(player, 68, 2, 4);
+        BaseCharacterController plain = Spawn(player, 68, 2, 3);
+        wolf.AddHP(-wolf.infoParameter.hpMax);
+        plain.AddHP(-plain.infoParameter.hpMax);
+        Assert.Equal(wolf.infoParameter.hpMax * wolf.GetRateUpSkillPassive(4) / 100f, wolf.infoParameter.hp);
+        Assert.False(wolf.stateParameter.isDie);
+        Assert.True(plain.stateParameter.isDie);
+
+        wolf.AddHP(-wolf.infoParameter.hpMax);
+        Assert.True(wolf.stateParameter.isDie);
+    }
+
+    [Fact]
     public void DwaftHumterAuraStrengthensAlliesWhileItLives()
     {
         SceneCampaignController scene = Battle(0);
