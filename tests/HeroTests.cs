@@ -7,11 +7,14 @@ public class HeroTests
     // The heroes of the hero table, six to a deck; each is spawned by its card, asked for its special and fights the enemy tower.
     static readonly int[][] decks =
     {
-        new[] { 52, 53, 54, 56, 57, 58 },
-        new[] { 59, 61, 62, 64, 65, 67 },
+        new[] { 50, 51, 52, 53, 54, 55 },
+        new[] { 56, 57, 58, 59, 60, 61 },
+        new[] { 62, 63, 64, 65, 66, 67 },
         new[] { 68, 69, 70, 71, 72, 73 },
         new[] { 74 },
     };
+    // The Knight and HumanWarrior, whose specials deal no damage; every other hero's short and long hits are taken away, so the tower's loss is its special's.
+    static readonly int[] specialWithoutDamage = { 51, 56 };
 
     [Fact]
     public void EveryHeroFromTheDeckUsesItsSpecialAndDamagesTheEnemyTower()
@@ -45,8 +48,10 @@ public class HeroTests
                 foreach (BaseCharacterController hero in mine.listCharacter)
                 {
                     Assert.Equal(deck[i], hero.idCharacter);
-                    hero.mtrans.position = tower.mtrans.position - new Vector3(2, 0, 0);
+                    hero.mtrans.position = tower.mtrans.position - new Vector3(1, 0, 0);
                     hero.stateParameter.isRequestActiveSkillSpecial = true;
+                    if (System.Array.IndexOf(specialWithoutDamage, deck[i]) < 0)
+                        hero.infoParameter.damageShort = hero.infoParameter.damageLong = 0;
                 }
                 tower.hpCurrent = 10000;
                 Program.Execute("wait 6");
