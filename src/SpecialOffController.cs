@@ -36,6 +36,10 @@ public class SpecialOffController : MonoBehaviour
         specialView.InitData(this);
         SetShowOffer(Index);
         counterRegen = CounterRegen.CreateACounter("SpecialOfferCounterTime", spanTimeCounter, SwapPack, null);
+        if (!PlayerPrefs.HasKey("SpecialOfferCounterTime"))
+        {
+            counterRegen.ResetTimeSpan();
+        }
         counterRegen.CreateShowTime(ShowTimeCD);
         isInited = true;
         if (IsAllPackBought())

@@ -48,6 +48,12 @@ public class ShopTests
         Program.Execute("call DataController ShowSpeciallOffer");
         Program.Execute("wait 1");
         Assert.Equal("$4.99", Program.Find("SpecialOffer(Clone)/txtPrice").GetComponent<Text>().text);
+        string endTime = PlayerPrefs.GetString("SpecialOfferCounterTime");
+        Assert.NotEmpty(endTime);
+        Start();
+        Program.Execute("call DataController ShowSpeciallOffer");
+        Program.Execute("wait 1");
+        Assert.Equal(endTime, PlayerPrefs.GetString("SpecialOfferCounterTime"));
         Program.Click("SpecialOffer(Clone)/BtnBuy");
         Assert.False(DataController.Instance.userController.IsThisHeroUnlocked(56));
         ClickPaid("SpecialOffer(Clone)/BtnBuy");
