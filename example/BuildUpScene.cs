@@ -15,6 +15,7 @@ public static class BuildUpScene
     static void Build()
     {
         Scenes.EventSystemObject();
+        Scenes.ExchangeObject();
         new GameObject("EventBuildUpManager", typeof(EventBuildUpManager));
         GameObject canvas = global::Build.Node("Canvas", null);
         canvas.SetActive(false);

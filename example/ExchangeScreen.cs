@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// The gem exchange popup (ExchangeManager, put in the lobby) with the top bar's coin and stamina plus buttons.
+// The gem exchange popup (ExchangeManager, put in the lobby, build-up and battle scenes) with the top bar's coin and stamina plus buttons.
 public static class ExchangeScreen
 {
     public static void Register()

@@ -63,6 +63,7 @@ public static class GameScene
     public static void Build()
     {
         Scenes.EventSystemObject();
+        Scenes.ExchangeObject();
         GameObject camera = new GameObject("Main Camera", typeof(Camera), typeof(ProCamera2D), typeof(ProCamera2DNumericBoundaries), typeof(CameraController));
         camera.tag = "MainCamera";
 

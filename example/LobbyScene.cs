@@ -24,9 +24,7 @@ public static class LobbyScene
 
         foreach (GameObject root in new[] { events, data, audio, popUp, shop })
             root.SetActive(true);
-        GameObject exchange = Resources.Load<GameObject>("Prefabs/UI/Exchange");
-        if (exchange != null)
-            UnityEngine.Object.Instantiate(exchange).name = "Exchange";
+        Scenes.ExchangeObject();
         lobby.SetActive(true);
         moreGame.SetActive(true);
     }

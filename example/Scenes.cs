@@ -43,4 +43,10 @@ public static class Scenes
     {
         return new GameObject("EventSystem", typeof(EventSystem));
     }
+
+    // The gem exchange popup that the lobby, build-up and battle scenes each hold, for PopUpManager's exchange questions.
+    public static void ExchangeObject()
+    {
+        Object.Instantiate(Resources.Load<GameObject>("Prefabs/UI/Exchange")).name = "Exchange";
+    }
 }

@@ -88,6 +88,8 @@ public class BuildUpTests
         user.AddCoin(100 - user.coin);
         Program.Execute(upgrade);
         Assert.Equal(2, tower.level);
+        Program.Click("PopUpManager/Question/BtnYes");
+        Assert.True(Program.Find("Exchange/Window").activeSelf);
 
         user.AddCoin(10000);
         tower.level = 10;
