@@ -343,7 +343,7 @@ public class SceneCampaignController : SceneGameController
                 }
             }
 
-            this.uiBattleController.ShowWin(numberStar, rewarder, listShowCard, listShowItem, !isIncreaseChapter, isFirstStar);
+            this.uiBattleController.ShowWin(numberStar, rewarder, listShowCard, listShowItem, !isIncreaseChapter && dataController.shopdataController.GetChapterByIdLvl(levelCampaign + 1) != null, isFirstStar);
         }
     }
 
