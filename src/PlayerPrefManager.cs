@@ -43,8 +43,8 @@ public static class PlayerPrefManager
                 }
 
                 userLocal.AddLevelUser(1);
-                userLocal.AddQuantityItem(userData, -arrUpgrade[currentRewardLevel]);
                 DataController.LevelUp(userLocal.LevelUser);
+                userLocal.AddQuantityItem(userData, -arrUpgrade[currentRewardLevel]);
                 break;
         }
     }

@@ -130,9 +130,13 @@ public class LobbyTests
         Assert.Equal("idle", skeleton.AnimationState.GetCurrent(0).Animation.Name);
         PlayerPrefs.SetInt("BeginDailyLoginDayLog", 3);
         PlayerPrefs.DeleteKey("BeginDailyLoginNewDay");
+        PlayerPrefs.SetInt("Quantity3", 45);
+        int stamina = Prefs("Quantity2");
         Start();
-        Assert.Equal("2", Text("DataController/TopBar/TxtLevel"));
-        Assert.Equal(10, Prefs("Quantity3"));
+        Assert.Equal("4", Text("DataController/TopBar/TxtLevel"));
+        Assert.Equal(5, Prefs("Quantity3"));
+        Assert.Equal(stamina + 16 + 18, Prefs("Quantity2"));
+        Assert.True(DataController.Instance.userController.IsThisHeroUnlocked(56));
     }
 
     [Fact]
