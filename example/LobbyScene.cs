@@ -82,7 +82,6 @@ public static class LobbyScene
         global::Build.Set(menu, "beginDailyObject", Resources.Load<GameObject>("Prefabs/UI/BeginDaily"));
         global::Build.Set(menu, "levelSelectInstance", Resources.Load<GameObject>("Prefabs/UI/LevelSelect"));
         global::Build.Set(menu, "openChestObj", Resources.Load<GameObject>("Prefabs/UI/OpenChest"));
-        global::Build.Set(menu, "marketObjInstance", Resources.Load<GameObject>("Prefabs/UI/Market"));
         global::Build.Set(menu, "starterPackInstance", Resources.Load<GameObject>("Prefabs/UI/StarterPack"));
         global::Build.Set(menu, "dailyQuestInstance", Resources.Load<GameObject>("Prefabs/UI/DailyQuest"));
         global::Build.Set(menu, "processQuestInstance", Resources.Load<GameObject>("Prefabs/UI/ProcessQuest"));
@@ -109,9 +108,7 @@ public static class LobbyScene
         global::Build.Button("BtnOpen", tile.transform).onClick.AddPersistentListener(appInfo, "OnOpenButtonClick");
         tile.SetActive(false);
 
-        GameObject newHeroPack = Resources.Load<GameObject>("Prefabs/UI/NewHeroPack");
-        if (newHeroPack != null)
-            UnityEngine.Object.Instantiate(newHeroPack, lobby).name = "NewHeroPack";
+        UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/UI/NewHeroPack"), lobby).name = "NewHeroPack";
         return root;
     }
 

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class AudioAssistant : MonoBehaviour
@@ -12,7 +11,6 @@ public class AudioAssistant : MonoBehaviour
     public float sfxVolume = 1f;
 
     public string currentMusic;
-    public List<string> listShotPlayed = new List<string>();
 
     private void Awake()
     {
@@ -33,7 +31,6 @@ public class AudioAssistant : MonoBehaviour
         {
             return;
         }
-        instance.listShotPlayed.Add(clip);
         Debug.Log("Sound: " + clip);
     }
 

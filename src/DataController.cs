@@ -96,10 +96,6 @@ public class DataController : MonoBehaviour
 
     public void UpdateCanvas()
     {
-        if (userController == null)
-        {
-            return;
-        }
         SetText(txtCoin, userController.coin);
         SetText(txtGem, userController.gem);
         SetText(txtStamina, userController.stamina);
@@ -108,10 +104,7 @@ public class DataController : MonoBehaviour
 
     private static void SetText(Text text, int value)
     {
-        if (text != null)
-        {
-            text.text = value.ToString();
-        }
+        text.text = value.ToString();
     }
 
     #region Popups
@@ -151,10 +144,6 @@ public class DataController : MonoBehaviour
     {
         if (levelUpShow == null)
         {
-            if (levelUpShowPrefab == null)
-            {
-                return;
-            }
             levelUpShow = Instantiate(levelUpShowPrefab, transform);
         }
         levelUpShow.SetActive(true);
@@ -183,10 +172,6 @@ public class DataController : MonoBehaviour
     {
         if (popup == null)
         {
-            if (prefab == null)
-            {
-                return null;
-            }
             popup = Instantiate(prefab);
         }
         popup.SetActive(true);

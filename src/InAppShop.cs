@@ -154,12 +154,7 @@ public class InAppShop : MonoBehaviour, IStoreListener
     {
         if (gemShop == null)
         {
-            GameObject prefab = Resources.Load<GameObject>(PATH_GEM_SHOP);
-            if (prefab == null)
-            {
-                return;
-            }
-            gemShop = Instantiate(prefab);
+            gemShop = Instantiate(Resources.Load<GameObject>(PATH_GEM_SHOP));
             InAppView inAppView = gemShop.GetComponent<InAppView>();
             for (int i = 0; i < listGemData.Count; i++)
             {

@@ -3,8 +3,6 @@ using UnityEngine;
 
 public class ProfileUserController
 {
-    private const int MAX_LEVEL_RARITY = 5;
-    private const int MAX_LEVEL_TOWER = 50;
     private const string KEY_CURRENT_GROUP = "CurrentGroupDeck";
     private const string KEY_CURRENT_SKILL = "CurrentSkillTower";
 
@@ -146,7 +144,6 @@ public class ProfileUserController
 
     public void AddNewHero(HeroesInventory hero)
     {
-        hero.levelRarity = Mathf.Clamp(hero.levelRarity, 1, MAX_LEVEL_RARITY);
         dicHeroes[hero.id] = hero;
         PlayerPrefManager.SetLevelRarity(hero.id, hero.levelRarity);
         PlayerPrefManager.SetLevelHero(hero.id, hero.level);
@@ -169,10 +166,6 @@ public class ProfileUserController
     public void EvolveCharacter(int idHero, int pieces)
     {
         HeroesInventory hero = GetHeroInventory(idHero);
-        if (hero.levelRarity >= MAX_LEVEL_RARITY)
-        {
-            return;
-        }
         AddQuantityItem(DataController.Instance.IdHeroToIdCard(idHero), -pieces);
         hero.levelRarity++;
         PlayerPrefManager.SetLevelRarity(idHero, hero.levelRarity);
@@ -283,10 +276,6 @@ public class ProfileUserController
     public void LevelUpTowerPower(int id)
     {
         TowerUpgradeInventory tower = GetTowerUpgradeInven(id);
-        if (tower.level >= MAX_LEVEL_TOWER)
-        {
-            return;
-        }
         tower.level++;
         PlayerPrefManager.SetLevelUpgrade(id, tower.level);
     }

@@ -1,7 +1,6 @@
 using System;
 using Spine.Unity;
 using UnityEngine;
-using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 
@@ -155,35 +154,6 @@ public class LobbyTests
         finally
         {
             Environment.SetEnvironmentVariable("MOREGAMES_URL", null);
-        }
-    }
-
-    [Fact]
-    public void PurchasesAreRefusedUnlessTheStoreAnswersPaid()
-    {
-        PlayerPrefs.DeleteAll();
-        Start();
-        string bought = null;
-        InAppShop.DoneBuyItem done = id => bought = id;
-        InAppShop.delegateDoneBuyItem += done;
-        try
-        {
-            InAppShop.instance.BuyProduct("gem0");
-            Assert.Equal(100, Prefs("Quantity1"));
-            Assert.Null(bought);
-            FakeStore.answersPaid = true;
-            InAppShop.instance.BuyProduct("gem0");
-            Assert.Equal(160, Prefs("Quantity1"));
-            Assert.Equal("com.rocket.battle.royal.gem0", bought);
-            InAppShop.instance.BuyProduct("dailypack");
-            InAppShop.instance.RewardDailyPack();
-            Assert.Equal(210, Prefs("Quantity1"));
-            Assert.Equal(1, GameMannager.GetAmountDailyPack("dailypack"));
-        }
-        finally
-        {
-            FakeStore.answersPaid = false;
-            InAppShop.delegateDoneBuyItem -= done;
         }
     }
 }

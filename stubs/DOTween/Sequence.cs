@@ -9,12 +9,9 @@ namespace DG.Tweening
         {
             public float start;
             public Tween tween;
-            public TweenCallback callback;
         }
 
         private readonly List<Item> items = new List<Item>();
-        private float lastInsertTime;
-        private float lastPos = -1f;
 
         internal Sequence()
         {
@@ -25,30 +22,9 @@ namespace DG.Tweening
         {
             TweenManager.Remove(t);
             t.sequenceParent = this;
-            t.autoKill = false;
-            t.delay = 0;
             if (t.loops < 0) t.loops = 1;
             items.Add(new Item { start = at, tween = t });
-            lastInsertTime = at;
             if (at + t.FullDuration > duration) duration = at + t.FullDuration;
-        }
-
-        internal void InsertCallback(float at, TweenCallback callback)
-        {
-            items.Add(new Item { start = at, callback = callback });
-            lastInsertTime = at;
-            if (at > duration) duration = at;
-        }
-
-        internal void AddInterval(float interval)
-        {
-            lastInsertTime = duration;
-            duration += interval;
-        }
-
-        internal float LastInsertTime
-        {
-            get { return lastInsertTime; }
         }
 
         internal override bool TargetGone()
@@ -56,7 +32,7 @@ namespace DG.Tweening
             if (base.TargetGone()) return true;
             foreach (Item item in items)
             {
-                if (item.tween != null && item.tween.TargetGone()) return true;
+                if (item.tween.TargetGone()) return true;
             }
             return false;
         }
@@ -65,38 +41,22 @@ namespace DG.Tweening
         {
         }
 
-        internal override void OnLoopRestart()
-        {
-            lastPos = -1f;
-        }
-
-        // Renders every nested tween at the sequence time and fires the callbacks the playhead passed.
+        // Renders every nested tween at the sequence time.
         internal override void Apply(float p)
         {
             float pos = p * duration;
-            float from = lastPos;
-            lastPos = pos;
             foreach (Item item in items)
             {
                 if (!active) return;
-                if (item.tween != null)
+                Tween t = item.tween;
+                float local = p >= 1f ? t.FullDuration : pos - item.start;
+                if (local < 0)
                 {
-                    Tween t = item.tween;
-                    float local = p >= 1f ? t.FullDuration : pos - item.start;
-                    if (local < 0)
-                    {
-                        if (t.started && t.position > 0) t.GotoAndComplete(0);
-                    }
-                    else if (!(t.completed && local >= t.FullDuration))
-                    {
-                        t.GotoAndComplete(local);
-                    }
+                    if (t.started && t.position > 0) t.GotoAndComplete(0);
                 }
-                else
+                else if (!(t.completed && local >= t.FullDuration))
                 {
-                    bool forward = from < item.start && item.start <= pos;
-                    bool backward = pos <= item.start && item.start < from;
-                    if (forward || backward) Fire(item.callback);
+                    t.GotoAndComplete(local);
                 }
             }
         }

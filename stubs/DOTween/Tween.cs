@@ -8,19 +8,16 @@ namespace DG.Tweening
     {
         internal UnityEngine.Object target;
         internal float duration;
-        internal float delay;
         internal int loops = 1;
         internal LoopType loopType = LoopType.Restart;
         internal Ease easeType;
         internal bool isIndependentUpdate;
-        internal bool autoKill = true;
         internal TweenCallback onComplete;
         internal Sequence sequenceParent;
 
         internal bool active = true;
         internal bool started;
         internal bool completed;
-        internal float delayElapsed;
         internal float position;
         private int currentLoop;
 
@@ -39,10 +36,6 @@ namespace DG.Tweening
         // p is the eased fraction (0..1) of one loop.
         internal abstract void Apply(float p);
 
-        internal virtual void OnLoopRestart()
-        {
-        }
-
         // Called each frame by the manager for a top-level tween.
         internal void Update(float deltaTime)
         {
@@ -51,17 +44,10 @@ namespace DG.Tweening
                 Remove();
                 return;
             }
-            if (delayElapsed < delay)
-            {
-                delayElapsed += deltaTime;
-                if (delayElapsed < delay) return;
-                deltaTime = delayElapsed - delay;
-                delayElapsed = delay;
-            }
             GotoAndComplete(position + deltaTime);
         }
 
-        // Moves the playhead (time after the delay, over all loops), renders, and fires OnComplete when the end is reached.
+        // Moves the playhead (time over all loops), renders, and fires OnComplete when the end is reached.
         internal void GotoAndComplete(float to)
         {
             float full = FullDuration;
@@ -74,7 +60,7 @@ namespace DG.Tweening
                 if (completed) return;
                 completed = true;
                 Fire(onComplete);
-                if (autoKill && sequenceParent == null) Remove();
+                if (sequenceParent == null) Remove();
             }
             else
             {
@@ -107,7 +93,6 @@ namespace DG.Tweening
                 RenderLoop(currentLoop, duration);
                 if (!active) return;
                 currentLoop++;
-                if (loopType == LoopType.Restart) OnLoopRestart();
             }
             RenderLoop(loop, Math.Max(0f, Math.Min(t, duration)));
         }

@@ -18,24 +18,10 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T SetDelay<T>(this T t, float delay) where T : Tween
-        {
-            if (t == null || !t.active || t.started || t.sequenceParent != null) return t;
-            t.delay = delay;
-            return t;
-        }
-
         public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween
         {
             if (t == null || !t.active) return t;
             t.isIndependentUpdate = isIndependentUpdate;
-            return t;
-        }
-
-        public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion = true) where T : Tween
-        {
-            if (t == null || !t.active) return t;
-            t.autoKill = autoKillOnCompletion;
             return t;
         }
 
@@ -50,27 +36,6 @@ namespace DG.Tweening
         {
             if (!CanAdd(s, t)) return s;
             s.Insert(s.duration, t);
-            return s;
-        }
-
-        public static Sequence Join(this Sequence s, Tween t)
-        {
-            if (!CanAdd(s, t)) return s;
-            s.Insert(s.LastInsertTime, t);
-            return s;
-        }
-
-        public static Sequence AppendInterval(this Sequence s, float interval)
-        {
-            if (s == null || !s.active || s.started) return s;
-            s.AddInterval(interval);
-            return s;
-        }
-
-        public static Sequence AppendCallback(this Sequence s, TweenCallback callback)
-        {
-            if (s == null || !s.active || s.started || callback == null) return s;
-            s.InsertCallback(s.duration, callback);
             return s;
         }
 

@@ -1,11 +1,7 @@
-// Stand-in for the Facebook SDK: not the real library. Nobody is logged in.
+// Stand-in for the Facebook SDK: not the real library. Only its namespace, which the scripts name.
 namespace Facebook.Unity
 {
     public static class FB
     {
-        public static bool IsLoggedIn
-        {
-            get { return false; }
-        }
     }
 }

@@ -20,11 +20,6 @@ namespace UnityEngine.Events
             m_PersistentCalls.Add(new PersistentCall { target = target, methodName = methodName, argument = argument });
         }
 
-        public void RemoveAllListeners()
-        {
-            calls?.Clear();
-        }
-
         internal void AddCall(Delegate call)
         {
             if (calls == null)

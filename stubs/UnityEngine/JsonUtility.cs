@@ -2,50 +2,17 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
-using System.Text;
-using System.Text.Encodings.Web;
 using System.Text.Json;
 
 namespace UnityEngine
 {
     public static class JsonUtility
     {
-        public static T FromJson<T>(string json) => (T)FromJson(json, typeof(T));
-
-        public static object FromJson(string json, Type type)
-        {
-            if (typeof(Object).IsAssignableFrom(type))
-            {
-                throw new ArgumentException("Cannot deserialize JSON to new instances of type '" + type.Name + ".'");
-            }
-            object obj = Activator.CreateInstance(type, true);
-            FromJsonOverwrite(json, obj);
-            return obj;
-        }
-
         public static void FromJsonOverwrite(string json, object objectToOverwrite)
         {
             using JsonDocument document = JsonDocument.Parse(json);
             ReadFields(document.RootElement, objectToOverwrite);
-        }
-
-        public static string ToJson(object obj) => ToJson(obj, false);
-
-        public static string ToJson(object obj, bool prettyPrint)
-        {
-            if (obj == null)
-            {
-                return "";
-            }
-            MemoryStream stream = new MemoryStream();
-            JsonWriterOptions options = new JsonWriterOptions { Indented = prettyPrint, IndentSize = 4, Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
-            using (Utf8JsonWriter writer = new Utf8JsonWriter(stream, options))
-            {
-                WriteFields(writer, obj, obj.GetType());
-            }
-            return Encoding.UTF8.GetString(stream.ToArray());
         }
 
         private static void ReadFields(JsonElement element, object obj)
@@ -118,74 +85,6 @@ namespace UnityEngine
             object obj = existing ?? Activator.CreateInstance(type, true);
             ReadFields(element, obj);
             return obj;
-        }
-
-        private static void WriteValue(Utf8JsonWriter writer, object value, Type type)
-        {
-            if (value == null)
-            {
-                if (type == typeof(string) || typeof(Object).IsAssignableFrom(type))
-                {
-                    writer.WriteStringValue("");
-                }
-                else if (ItemType(type) != null)
-                {
-                    writer.WriteStartArray();
-                    writer.WriteEndArray();
-                }
-                else
-                {
-                    writer.WriteNullValue();
-                }
-            }
-            else if (value is string text)
-            {
-                writer.WriteStringValue(text);
-            }
-            else if (value is bool flag)
-            {
-                writer.WriteBooleanValue(flag);
-            }
-            else if (value is float single)
-            {
-                writer.WriteNumberValue(single);
-            }
-            else if (value is double number)
-            {
-                writer.WriteNumberValue(number);
-            }
-            else if (type.IsEnum || type.IsPrimitive)
-            {
-                writer.WriteNumberValue(Convert.ToInt64(value));
-            }
-            else if (value is Object asset && typeof(Object).IsAssignableFrom(type))
-            {
-                writer.WriteStringValue(asset.name);
-            }
-            else if (ItemType(type) != null)
-            {
-                writer.WriteStartArray();
-                foreach (object entry in (IEnumerable)value)
-                {
-                    WriteValue(writer, entry, ItemType(type));
-                }
-                writer.WriteEndArray();
-            }
-            else
-            {
-                WriteFields(writer, value, type);
-            }
-        }
-
-        private static void WriteFields(Utf8JsonWriter writer, object obj, Type type)
-        {
-            writer.WriteStartObject();
-            foreach (FieldInfo field in Serialization.Fields(type))
-            {
-                writer.WritePropertyName(field.Name);
-                WriteValue(writer, field.GetValue(obj), field.FieldType);
-            }
-            writer.WriteEndObject();
         }
 
         private static Type ItemType(Type type)

@@ -19,17 +19,6 @@ namespace UnityEngine
             return Query(layerMask, minDepth, maxDepth, box => box.Overlaps(area));
         }
 
-        public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask = DefaultRaycastLayers,
-            float minDepth = float.NegativeInfinity, float maxDepth = float.PositiveInfinity)
-        {
-            return Query(layerMask, minDepth, maxDepth, box =>
-            {
-                float dx = point.x - Mathf.Clamp(point.x, box.xMin, box.xMax);
-                float dy = point.y - Mathf.Clamp(point.y, box.yMin, box.yMax);
-                return dx * dx + dy * dy < radius * radius;
-            });
-        }
-
         public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {
             Vector2 dir = direction.normalized;

@@ -15,8 +15,6 @@ namespace UnityEngine
 
         public static float deltaTime => inFixedStep ? fixedDeltaTime : delta;
 
-        public static float unscaledTime => (float)unscaledNow;
-
         public static float unscaledDeltaTime => unscaledDelta;
 
         public static float realtimeSinceStartup => (float)unscaledNow;
