@@ -42,6 +42,7 @@ public class LobbyVideoRewardButton: MonoBehaviour
     private void OnCountDone(int amount)
     {
         isDone = true;
+        PlayerPrefs.DeleteKey(KEY_VIDEO_LOBBY);
     }
 
     private void OnClickVideoReward()

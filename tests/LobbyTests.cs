@@ -85,14 +85,16 @@ public class LobbyTests
         PlayerPrefs.SetString("LobbyVideoKey", DateTime.Now.AddMinutes(-1).ToBinary().ToString());
         Start();
         Assert.Equal("Free", Text("Canvas/Lobby/BtnVideo/TxtTime"));
+        Program.Execute("click Daily(Clone)/BtnVideo");
+        Assert.Equal(1, Prefs("Quantity1003"));
+        Start();
+        Assert.Equal("Free", Text("Canvas/Lobby/BtnVideo/TxtTime"));
         int wealth = Prefs("Quantity0") + Prefs("Quantity1") * 250;
         Program.Execute("click Canvas/Lobby/BtnVideo");
         Program.Execute("click Canvas/Lobby/BtnVideo");
         Program.Execute("wait 0.1");
         Assert.Equal(wealth + 7500, Prefs("Quantity0") + Prefs("Quantity1") * 250);
         Assert.EndsWith("Until Free", Text("Canvas/Lobby/BtnVideo/TxtTime"));
-        Program.Execute("click Daily(Clone)/BtnVideo");
-        Assert.Equal(1, Prefs("Quantity1003"));
     }
 
     [Fact]
