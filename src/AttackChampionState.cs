@@ -120,7 +120,7 @@ public class AttackChampionState : AttackCharacterState
         posAttackSpecial = characterController.publicInfo.pointByHit.position;
         rangerBoxSpecial = (Vector2)characterController.publicInfo.pointAttack1.position;
         rangerBoxSpecial.x = rangerTakeDamageS3;
-        rangerBoxSpecial.y = characterController.publicInfo.pointAttack1.position.y;
+        rangerBoxSpecial.y = characterController.publicInfo.rangeBoxAttack1.y;
         arrayColliderEnemy = Physics2D.OverlapBoxAll(posAttackSpecial, rangerBoxSpecial, 0, characterController.publicInfo.layerAttack, float.NegativeInfinity, float.PositiveInfinity);
         for (int i = 0; i < arrayColliderEnemy.Length; i++)
         {
@@ -134,7 +134,7 @@ public class AttackChampionState : AttackCharacterState
             }
             
             TowerController towerController = arrayColliderEnemy[i].GetComponent<TowerController>();
-            if (towerController != null)
+            if (towerController != null && towerController.idTower != characterController.idPlayer)
             {
                 towerController.AddHp(-characterController.infoParameter.damageSpecial);
             }

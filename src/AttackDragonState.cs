@@ -128,6 +128,7 @@ public class AttackDragonState : AttackCharacterState
         // Neu danh thuong hoac s1 thi oke. Con danh attack3 thi active tim return pos
         if (typeAttack != 2)
         {
+            isRaySkill1 = false;
 
             characterController.aniController.SetAniIdle();
 
@@ -348,7 +349,7 @@ public class AttackDragonState : AttackCharacterState
     }
     #endregion TAKE DAMAGE
 
-    protected override void HandleEventAni(TrackEntry entry, Event e)
+    protected override void HandleEventAni(TrackEntry entry, Spine.Event e)
     {
         if (e.Data.Name == nameAttack)
         {

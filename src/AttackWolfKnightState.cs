@@ -183,7 +183,7 @@ public class AttackWolfKnightState : AttackCharacterState
 		for (int i = 0; i < characterController.playerControllerOther.listCharacter.Count; i++)
 		{
 			BaseCharacterController cCon = characterController.playerControllerOther.listCharacter[i];
-			if (cCon.dataCharacter.isResistance)
+			if (cCon.dataCharacter.isResistance && Mathf.Abs(cCon.mtrans.position.x - characterController.mtrans.position.x) < characterController.infoParameter.rangerAttackSpecial)
 			{
 				return true;
 			}

@@ -188,7 +188,7 @@ public class BaseWeaponController : MonoBehaviour
         }
         else
         {
-            if (dirArrow.x > 0)
+            if (dirArrow.x < 0)
             {
                 tempVector3.x = -1;
                 tempVector3.y = 1;

@@ -44,7 +44,7 @@ public class BulletSpiderGreen : BaseWeaponController
 		}
 		else
 		{
-			if(dirArrow.x > 0f)
+			if(dirArrow.x < 0f)
 			{
 				tempVector3.x				=	-1f;
 				tempVector3.y				=	1f;

@@ -13,7 +13,7 @@ public class DaggerRoguesController : BaseWeaponController
             tempVector3.y = 1;
             mTrans.localScale = tempVector3;
         }
-        else if (dirArrow.x > 0)
+        else if (dirArrow.x < 0)
         {
             tempVector3.x = -1;
             tempVector3.y = 1;

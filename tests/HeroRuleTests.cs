@@ -5,15 +5,15 @@ public class HeroRuleTests
 {
     const string UI = "CanvasBattle/";
 
-    static SceneCampaignController Battle(int skill)
+    static SceneCampaignController Battle(int skill, int level = 0)
     {
         PlayerPrefs.DeleteAll();
         PlayerPrefs.SetInt("tutorialLevel0", 1);
         Program.Start();
         DataController.Instance.userController.CurrentSkill = skill;
-        GameMannager.currentLevelCampaignId = 0;
+        GameMannager.currentLevelCampaignId = level;
         GameMannager.levelDifficult = LevelDifficult.NORMAL;
-        GameMannager.currentLevelReward = DataController.Instance.shopdataController.GetChapterByIdLvl(0).GetLvlById(0).rewardNormal;
+        GameMannager.currentLevelReward = DataController.Instance.shopdataController.GetChapterByIdLvl(level).GetLvlById(level).rewardNormal;
         GameMannager.LoadSceneWithLoading(GameMannager.nameSceneGamePlay);
         Program.Execute("wait 1.5");
         return (SceneCampaignController)SceneGameController.instance;
@@ -22,6 +22,8 @@ public class HeroRuleTests
     static BaseCharacterController Spawn(PlayerController player, int idHero, float x, int star = 0)
     {
         DataController.Instance.userController.GetHeroInventory(idHero).star = star;
+        if (!player.dicDataCharacter.ContainsKey(idHero))
+            player.dicDataCharacter[idHero] = player.GetParameterCharacter(idHero);
         player.currentMana = player.dicDataCharacter[idHero].manaCost;
         player.RequestSpawnHeroes(idHero, 0);
         BaseCharacterController hero = player.listCharacter[player.listCharacter.Count - 1];
@@ -194,5 +196,62 @@ public class HeroRuleTests
         Program.Execute("click SceneCampaign/Cavalry(Clone)");
         Program.Execute("wait 0.5");
         Assert.True(enemy.mtrans.position.x <= x);
+    }
+
+    [Fact]
+    public void DragonBreathEndsWithItsShortAttack()
+    {
+        SceneCampaignController scene = Battle(0);
+        scene.listPlayerController[1].EndGame();
+        TowerController tower = scene.listTowerEnemy[0];
+        BaseCharacterController dragon = Spawn(scene.listPlayerController[0], 53, tower.mtrans.position.x - 1);
+        float hp = tower.hpCurrent;
+        for (int i = 0; i < 50 && tower.hpCurrent == hp; i++)
+            Program.Execute("wait 0.1");
+        Program.Execute("wait 1");
+        Assert.Equal(hp - dragon.infoParameter.damageShort, tower.hpCurrent);
+    }
+
+    [Fact]
+    public void ChampionSpecialSparesItsOwnTower()
+    {
+        SceneCampaignController scene = Battle(0);
+        TowerController own = scene.listTowerActiveController[0];
+        BaseCharacterController enemy = Spawn(scene.listPlayerController[1], 60, own.mtrans.position.x + 1.8f);
+        BaseCharacterController champion = Spawn(scene.listPlayerController[0], 64, own.mtrans.position.x + 1);
+        enemy.infoParameter.hp = 100000;
+        enemy.infoParameter.damageShort = 0;
+        champion.stateParameter.isAttackAuto = true;
+        champion.ChargeFullTimeSkillSpecial();
+        Assert.Equal(champion.infoParameter.damageSpecial, FirstHit(enemy));
+        Program.Execute("wait 1");
+        Assert.Equal(own.hpMax, own.hpCurrent);
+    }
+
+    [Fact]
+    public void WolfKnightIsHeldOnlyByAResistantEnemyWithinReach()
+    {
+        SceneCampaignController scene = Battle(0);
+        PlayerController player = scene.listPlayerController[0];
+        player.dicDataCharacter[68] = player.GetParameterCharacter(68);
+        BaseCharacterController wolf = Spawn(player, 68, 2);
+        BaseCharacterController enemy = Spawn(scene.listPlayerController[1], 60, 2.8f);
+        Spawn(scene.listPlayerController[1], 50, 14).dataCharacter.isResistance = true;
+        enemy.infoParameter.hp = 100000;
+        FirstHit(enemy);
+        Assert.Equal(2.2f, wolf.mtrans.position.x, 3);
+    }
+
+    [Fact]
+    public void AnEnemyArrowFacesTheWayItFlies()
+    {
+        SceneCampaignController scene = Battle(0, 2);
+        Spawn(scene.listPlayerController[0], 53, 4);
+        Spawn(scene.listPlayerController[1], 55, 8);
+        for (int i = 0; i < 250 && Object.FindObjectsOfType<ArrowCentaur>().Length == 0; i++)
+            Program.Execute("wait 0.02");
+        ArrowCentaur arrow = Object.FindObjectsOfType<ArrowCentaur>()[0];
+        Assert.True(arrow.rig2d.velocity.x < 0);
+        Assert.Equal(-1, arrow.transform.localScale.x);
     }
 }
