@@ -9,6 +9,7 @@ public class AniController : MonoBehaviour
     public SkeletonAnimation aniSkeleton;
     public Bone boneShooter;
     public Bone boneBody;
+    public Bone boneFinishAttack;
 
     protected string nameRun;
     protected string nameIdle;
@@ -179,18 +180,19 @@ public class AniController : MonoBehaviour
 
     public Vector3 GetPosBoneFinishAttack()
     {
-        if (boneShooter == null)
+        if (boneFinishAttack == null)
         {
-            boneShooter = aniSkeleton.skeleton.FindBone(nameBoneFinishSkill);
+            boneFinishAttack = aniSkeleton.skeleton.FindBone(nameBoneFinishSkill);
         }
 
-        posShooter = boneShooter.GetWorldPosition(this.transform);
+        posShooter = boneFinishAttack.GetWorldPosition(this.transform);
         return posShooter;
     }
 
     public void ResetAni()
     {
         aniSkeleton.state.ClearTracks();
+        nameAniCurrent = string.Empty;
     }
 
     public void PlayQueueTowAni(string nameAni1, bool isLoop1, string nameAni2, bool isLoop2, float delayTime)

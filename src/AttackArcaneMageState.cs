@@ -42,7 +42,7 @@ public class AttackArcaneMageState : AttackCharacterState
 	{
 		BaseWeaponController Weapon = ObjectPoolManager.instance.SpawnWeapon(characterController.idCharacter);
 		posFire = characterController.aniController.GetPosBoneAttack();
-		Weapon.StartFireWithEngleAndSpeed(posFire, characterController.direction, 0, engleS1, characterController, characterController.infoParameter.damageShort);
+		Weapon.StartFireWithEngleAndSpeed(posFire, characterController.direction, engleS1, speedS1, characterController, characterController.infoParameter.damageLong);
 	}
 
 	public override void AttackSpecial()

@@ -153,7 +153,7 @@ public class BaseCharacterController : MonoBehaviour
         publicInfo.Init();
         box2d.enabled = true;
         idPlayer = playerController.idPlayer;
-        publicInfo.SetViewProcessHp(infoParameter.hp, infoParameter.hpMax);
+        publicInfo.SetViewProcessHp(infoParameter.hpMax, infoParameter.hp);
         StartCountDownSkillSpecial();
         int indexOther = 0;
         if (playerController.idPlayer == 0)

@@ -55,6 +55,7 @@ public class CharacterInfoParameter
     public void InitWithDataLevelDesign(InfoCharacterLevelCampaign info, PlayerController playerController, BaseCharacterController characterController)
     {
         this.characterController = characterController;
+        this.dataBaseCharacter = DataController.Instance.GetShopDataHeroes((int)info.idHeores);
         AttributeCharacterShow parameter = playerController.GetParameterCharacter((int)info.idHeores, info.level, info.star, (int)info.levelRarity - 1, info.levelSkills, info.comboSkillState);
         SyncDataParameterCharacter(parameter);
         int idHeroComplete = DataConfig.HASH_ID_HEORES[(int)info.idHeores];

@@ -31,7 +31,7 @@ public class HumanWarriorController : BaseCharacterController
                 }
             }
         }
-        if (stateParameter.isReduceDamage)
+        if (stateParameter.isReduceDamage && quantity < 0)
         {
                 quantity *= rateReduceDame;
         }

@@ -89,7 +89,7 @@ public class ManaController : MonoBehaviour
 
     void UpdateTxtRequireMana(int number)
     {
-        if(number == maxMana)
+        if(currentMaxMana >= maxMana)
         {
             txtRequireQuantityUpdateMana.text = "Max";
         }

@@ -45,7 +45,7 @@ public class RocketMiniThorController : BaseWeaponController
         }
         if (objFxS3Trailer != null)
         {
-            objRocket.SetActive(true);
+            objFxS3Trailer.SetActive(true);
         }
     }
 

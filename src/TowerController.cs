@@ -199,11 +199,11 @@ public class TowerController : MonoBehaviour
         }
         else if (level <= 47)
         {
-            increaseManaWithSecond = 18;
+            increaseManaWithSecond = 19;
         }
         else
         {
-            increaseManaWithSecond = 19;
+            increaseManaWithSecond = 20;
         }
     }
 

@@ -102,7 +102,7 @@ public class UIElementCardBattle : MonoBehaviour {
 			counter = 0;
 			isActive = true;
 		} else {
-			canvasGroup.alpha = alphaOnCard;
+			canvasGroup.alpha = alphaOffCard;
 			imgAvatar.sprite = spriteNoCardImg;
 			canvasGroup.interactable = false;
 		}

@@ -140,7 +140,7 @@ public class WeaponS2KingFrozenController : BaseWeaponController
         }
 
         mTrans.position = Vector3.MoveTowards(mTrans.position, posTarget, currentSpeed);
-        if (Mathf.Abs(mTrans.position.x - posTarget.x) <= 0.1f)
+        if (Vector3.Distance(mTrans.position, posTarget) <= 0.1f)
         {
             isFire = false;
             mGameObj.SetActive(false);

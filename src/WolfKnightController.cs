@@ -54,6 +54,7 @@ public class WolfKnightController : BaseCharacterController
 		if (!isActiveSkillReborn && infoParameter.star == starSkillReborn)
 		{
 			infoParameter.hp = infoParameter.hpMax * (GetRateUpSkillPassive(starSkillReborn) / 100f);
+			publicInfo.SetViewProcessHp(infoParameter.hpMax, infoParameter.hp);
 			isActiveSkillReborn = true;
 		}
 		else
