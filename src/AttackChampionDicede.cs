@@ -37,12 +37,12 @@ public class AttackChampionDicede : AttackCharacterDecide {
                 continue;
             }
 
-            distMin = posEnemyX;
             if (!otherController.infoParameter.isMoveGroud)
             {
                 continue;
             }
 
+            distMin = posEnemyX;
             characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SHORT;
             posTarget = characterController.playerControllerOther.listCharacter[i].publicInfo.pointByHit.position;
             result = true;

@@ -38,9 +38,9 @@ public class AttackDwaftHumterDecide : AttackCharacterDecide
             {
                 continue;
             }
-            distMin = dist;
             if (characterTemp.infoParameter.isMoveGroud)
             {
+                distMin = dist;
                 if (dist < characterController.infoParameter.rangerAttackShort)
                 {
                     characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SHORT;

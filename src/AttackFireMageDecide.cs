@@ -38,10 +38,9 @@ public class AttackFireMageDecide : AttackCharacterDecide
             {
                 continue;
             }
-            distMin = dist;
             if (characterTemp.infoParameter.isMoveGroud)
             {
-  
+                distMin = dist;
                 characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SHORT;             
                posTarget = characterController.playerControllerOther.listCharacter[i].publicInfo.pointByHit.position;
                isAttack = true;

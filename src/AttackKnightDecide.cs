@@ -27,10 +27,9 @@ public class AttackKnightDecide : AttackCharacterDecide {
             dist = Mathf.Abs(dist);
             if (dist > characterController.infoParameter.rangerAttackLong || dist > distMin) continue;
 
-            distMin = dist;
-
             if (temp.infoParameter.isMoveGroud)
             {
+                distMin = dist;
                 if (dist < characterController.infoParameter.rangerAttackShort)
                 {
                     characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SHORT;

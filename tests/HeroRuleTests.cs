@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -35,6 +36,19 @@ public class HeroRuleTests
         for (int i = 0; i < 50 && target.infoParameter.hp == hp; i++)
             Program.Execute("wait 0.1");
         return hp - target.infoParameter.hp;
+    }
+
+    static void Roster(PlayerController enemy, params int[] ids)
+    {
+        List<InfoCharacterLevelCampaign> list = new List<InfoCharacterLevelCampaign>();
+        foreach (int id in ids)
+            list.Add(new InfoCharacterLevelCampaign { idHeores = (IDHeroes)id });
+        ((PlayerCampaignController)enemy).ActiveNewTower(list);
+    }
+
+    static bool Decides(BaseCharacterController hero, BaseCharacterController target)
+    {
+        return hero.stateController.attackEnemyDecide.IsDecide() && hero.infoParameter.posTarget == target.publicInfo.pointByHit.position;
     }
 
     static float Spell(int index, int idUpgrade)
@@ -194,5 +208,25 @@ public class HeroRuleTests
         Program.Execute("click SceneCampaign/Cavalry(Clone)");
         Program.Execute("wait 0.5");
         Assert.True(enemy.mtrans.position.x <= x);
+    }
+
+    [Fact]
+    public void HeroesAttackTheGroundEnemyBeyondANearerFlyer()
+    {
+        SceneCampaignController scene = Battle(0);
+        PlayerController mine = scene.listPlayerController[0];
+        Roster(scene.listPlayerController[1], 62, 60);
+        BaseCharacterController flyer = Spawn(scene.listPlayerController[1], 62, 0);
+        BaseCharacterController ground = Spawn(scene.listPlayerController[1], 60, 0);
+        // hero id, the flyer's and the ground enemy's distance ahead
+        float[][] cases = { new[] { 51, 0.5f, 1 }, new[] { 63, 0.5f, 1 }, new[] { 64, 0.5f, 1 }, new[] { 72, 2.7f, 3.2f } };
+        foreach (float[] c in cases)
+        {
+            mine.dicDataCharacter[(int)c[0]] = mine.GetParameterCharacter((int)c[0]);
+            BaseCharacterController hero = Spawn(mine, (int)c[0], 2);
+            flyer.mtrans.position = new Vector3(2 + c[1], 0, 0);
+            ground.mtrans.position = new Vector3(2 + c[2], 0, 0);
+            Assert.True(Decides(hero, ground), "hero " + c[0]);
+        }
     }
 }
