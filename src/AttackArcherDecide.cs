@@ -29,7 +29,6 @@ public class AttackArcherDecide : AttackCharacterDecide
             BaseCharacterController otherController = characterController.playerControllerOther.listCharacter[i];
             if (IsOvercomming(characterController,otherController))
             {
-                isAbleAttack =  false;
                 continue;
             }
 
@@ -107,7 +106,7 @@ public class AttackArcherDecide : AttackCharacterDecide
             BaseCharacterController otherController = characterController.playerControllerOther.listCharacter[i];
             if (IsOvercomming(characterController, otherController))
             {
-                return false;
+                continue;
             }
             dis = characterController.mtrans.position.x - characterController.playerControllerOther.listCharacter[i].mtrans.position.x;
             dis = Mathf.Abs(dis);
@@ -116,14 +115,14 @@ public class AttackArcherDecide : AttackCharacterDecide
             {
                 if (dis > distMin || dis > rangerAttackSky + distInterpolateAttack || dis < distMinAttackS3Sky)
                     continue;
-                distMin = rangerAttackSky;
+                distMin = dis;
                 isAbleAttack = true;
             }
             else
             {
                 if (dis > rangerAttackSpecial + distInterpolateAttack || dis > distMin)
                     continue;
-                distMin = rangerAttackSpecial + distInterpolateAttack;
+                distMin = dis;
                 isAbleAttack = true;
             }
 

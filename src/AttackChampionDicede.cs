@@ -87,7 +87,6 @@ public class AttackChampionDicede : AttackCharacterDecide {
             BaseCharacterController otherController = characterController.playerControllerOther.listCharacter[i];
             if (IsOvercomming(characterController, otherController))
             {
-                result = false;
                 continue;
             }
 

@@ -90,7 +90,7 @@ public class AttackCharacterDecide : BaseCharaterDecision
 
             dist = (characterController.mtrans.position.x - temp.mtrans.position.x);
             dist = Mathf.Abs(dist);
-            if (dist > characterController.infoParameter.rangerAttackSpecial) continue; // > dist attack Special
+            if (dist > characterController.infoParameter.rangerAttackSpecial || dist > distMin) continue; // > dist attack Special
             
             distMin = dist;
             characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SPECIAL;

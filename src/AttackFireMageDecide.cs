@@ -76,7 +76,6 @@ public class AttackFireMageDecide : AttackCharacterDecide
             BaseCharacterController characterTemp = characterController.playerControllerOther.listCharacter[i];
             if (IsOvercomming(characterController, characterTemp))
             {
-                isAttack = false;
                 continue;
             }
             if (!characterTemp.infoParameter.isMoveGroud)

@@ -229,4 +229,28 @@ public class HeroRuleTests
             Assert.True(Decides(hero, ground), "hero " + c[0]);
         }
     }
+
+    [Fact]
+    public void AttackDecidersKeepTheNearestEnemyAheadPastOnesBehindOrFarther()
+    {
+        SceneCampaignController scene = Battle(0);
+        PlayerController enemy = scene.listPlayerController[1];
+        Roster(enemy, 50, 54, 64, 72);
+        BaseCharacterController ahead = Spawn(scene.listPlayerController[0], 60, 0);
+        BaseCharacterController behind = Spawn(scene.listPlayerController[0], 60, 0);
+        BaseCharacterController farther = Spawn(scene.listPlayerController[0], 60, 0);
+        // hero id, the nearest and the farther enemy's distance ahead, special ready
+        float[][] cases = { new[] { 50, 3, 5f, 0 }, new[] { 50, 3, 5f, 1 }, new[] { 54, 1, 2.5f, 1 }, new[] { 64, 2, 2.4f, 1 }, new[] { 72, 3.6f, 3.9f, 1 } };
+        foreach (float[] c in cases)
+        {
+            BaseCharacterController hero = Spawn(enemy, (int)c[0], 8);
+            if (c[3] == 1)
+                hero.ChargeFullTimeSkillSpecial();
+            ahead.mtrans.position = new Vector3(8 - c[1], 0, 0);
+            behind.mtrans.position = new Vector3(8.5f, 0, 0);
+            farther.mtrans.position = new Vector3(8 - c[2], 0, 0);
+            Assert.True(Decides(hero, ahead), "hero " + c[0]);
+            Assert.Equal(c[3] == 1 ? TypeAttack.ATTACK_SPECIAL : TypeAttack.ATTACK_LONG, hero.infoParameter.typeAttack);
+        }
+    }
 }
