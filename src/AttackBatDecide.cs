@@ -109,7 +109,7 @@ public class AttackBatDecide : AttackCharacterDecide {
                 if (typeAttack == TypeAttack.ATTACK_SPECIAL)
                 {
                     // song le vi tri dance attack
-                    if (posEnemyX > rangerAttack + distInterpolateAttack / 2.0f)
+                    if (posEnemyX > rangerAttack + distInterpolateAttack / 2.0f || posEnemyX > distMin)
                     {
                         continue;
                     }

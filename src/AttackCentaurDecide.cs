@@ -85,7 +85,7 @@ public class AttackCentaurDecide : AttackCharacterDecide
             }
             dist				=	characterController.mtrans.position.x	- tempy.mtrans.position.x;
             dist				=	Mathf.Abs(dist);
-            if(dist > characterController.infoParameter.rangerAttackSpecial)
+            if(dist > characterController.infoParameter.rangerAttackSpecial || dist > distMin)
             {
                 continue;
             }

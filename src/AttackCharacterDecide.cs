@@ -109,8 +109,8 @@ public class AttackCharacterDecide : BaseCharaterDecision
             distMin = dist;
             characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SPECIAL;
             posTarget = characterController.towerControllerOther.mtrans.position;
-            characterController.infoParameter.posTarget = posTarget;
             posTarget.y += highTower;
+            characterController.infoParameter.posTarget = posTarget;
             isAbleAttack = true;
         }
 

@@ -63,7 +63,7 @@ public class AttackGolemDecide : AttackCharacterDecide {
             BaseCharacterController temp = characterController.playerControllerOther.listCharacter[i];
             dist = characterController.mtrans.position.x - characterController.playerControllerOther.listCharacter[i].mtrans.position.x;
             dist = Mathf.Abs(dist);
-            if (dist > characterController.infoParameter.rangerAttackSpecial + distInterpolateAttack) continue;
+            if (dist > characterController.infoParameter.rangerAttackSpecial + distInterpolateAttack || dist > distMin) continue;
 
             distMin = dist;
             characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SPECIAL;

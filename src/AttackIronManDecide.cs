@@ -120,7 +120,7 @@ public class AttackIronManDecide : AttackCharacterDecide
 
             //Nếu vùng attack + skill lớn hơn khoảng cách hiện tại
             //iro man có thêm khoảng cách min attack
-            if (distTemp > characterController.infoParameter.rangerAttackSpecial + distInterpolateAttack || distTemp < distMinAttackS3)
+            if (distTemp > characterController.infoParameter.rangerAttackSpecial + distInterpolateAttack || distTemp < distMinAttackS3 || distTemp > distMin)
             {
                 continue;
             }

@@ -30,11 +30,11 @@ public class AttackMiniThorDecide : AttackCharacterDecide
             GetDistInterpolate(characterController, tmpCharacter);
             minDist = GetDistTwoCharacter(characterController, tmpCharacter);
             minDist = Mathf.Abs(minDist);
-            if (minDist > characterController.infoParameter.rangerAttackSpecial + distInterpolateAttack)
+            if (minDist > characterController.infoParameter.rangerAttackSpecial + distInterpolateAttack || minDist > distMin)
             {
                 continue;
             }
-            distMin = disAbleAttackSpecial;
+            distMin = minDist;
             characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SPECIAL;
             posTarget = characterController.playerControllerOther.listCharacter[i].publicInfo.pointByHit.position;
             characterController.infoParameter.posTarget = posTarget;

@@ -68,6 +68,7 @@ public class AttackSkeletonDecide : AttackCharacterDecide
 
             dist = characterController.mtrans.position.x - target.mtrans.position.x;
             dist = Mathf.Abs(dist);
+            GetDistInterpolate(characterController, target);
             if (typeAttack != TypeAttack.ATTACK_SHORT)
             {
                 GetDistInterpolate(characterController, target);
@@ -76,7 +77,6 @@ public class AttackSkeletonDecide : AttackCharacterDecide
             {
                 this.distInterpolateAttack = this.distInterpolateAttack / 2;
             }
-            GetDistInterpolate(characterController, target);
             if (dist > rangerAttack + distInterpolateAttack
                 || dist > this.distMin)
             {

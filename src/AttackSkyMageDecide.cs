@@ -75,6 +75,10 @@ public class AttackSkyMageDecide : AttackCharacterDecide
         for (int i = 0; i < characterController.playerControllerOther.listCharacter.Count; i++)
         {
             BaseCharacterController target = characterController.playerControllerOther.listCharacter[i];
+            if (IsOvercomming(characterController, target) == true)
+            {
+                continue;
+            }
             dist = GetDistTwoCharacter(characterController, target);
             if (target.dataCharacter.typeMoveCharacter == TypeMoveCharacter.SKY)
             {
@@ -83,7 +87,7 @@ public class AttackSkyMageDecide : AttackCharacterDecide
 
             GetDistInterpolate(characterController, target);
 
-            if (dist > characterController.infoParameter.rangerAttackSpecial + distInterpolateAttack)
+            if (dist > characterController.infoParameter.rangerAttackSpecial + distInterpolateAttack || dist > distMin)
             {
                 continue;
             }

@@ -38,12 +38,11 @@ public class AttackSpearGirlDecide : AttackCharacterDecide
             {
                 continue;
             }
-            distMin = dist;
-
             if (target.infoParameter.isMoveGroud == false)
             {
                 continue;
             }
+            distMin = dist;
 
             if (dist < characterController.infoParameter.rangerAttackShort)
             {

@@ -94,7 +94,7 @@ public class AttackWolfKnightDecide : AttackCharacterDecide
 
             dist = Mathf.Abs(dist);
 
-            if (dist > characterController.infoParameter.rangerAttackSpecial + distInterpolateAttack)
+            if (dist > characterController.infoParameter.rangerAttackSpecial + distInterpolateAttack || dist > distMin)
             {
                 continue;
             }
