@@ -90,7 +90,7 @@ public class AttackCharacterDecide : BaseCharaterDecision
 
             dist = (characterController.mtrans.position.x - temp.mtrans.position.x);
             dist = Mathf.Abs(dist);
-            if (dist > characterController.infoParameter.rangerAttackSpecial) continue; // > dist attack Special
+            if (dist > characterController.infoParameter.rangerAttackSpecial || dist > distMin) continue; // > dist attack Special
             
             distMin = dist;
             characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SPECIAL;
@@ -109,8 +109,8 @@ public class AttackCharacterDecide : BaseCharaterDecision
             distMin = dist;
             characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SPECIAL;
             posTarget = characterController.towerControllerOther.mtrans.position;
-            characterController.infoParameter.posTarget = posTarget;
             posTarget.y += highTower;
+            characterController.infoParameter.posTarget = posTarget;
             isAbleAttack = true;
         }
 

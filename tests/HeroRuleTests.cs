@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -37,6 +38,19 @@ public class HeroRuleTests
         for (int i = 0; i < 50 && target.infoParameter.hp == hp; i++)
             Program.Execute("wait 0.1");
         return hp - target.infoParameter.hp;
+    }
+
+    static void Roster(PlayerController enemy, params int[] ids)
+    {
+        List<InfoCharacterLevelCampaign> list = new List<InfoCharacterLevelCampaign>();
+        foreach (int id in ids)
+            list.Add(new InfoCharacterLevelCampaign { idHeores = (IDHeroes)id });
+        ((PlayerCampaignController)enemy).ActiveNewTower(list);
+    }
+
+    static bool Decides(BaseCharacterController hero, BaseCharacterController target)
+    {
+        return hero.stateController.attackEnemyDecide.IsDecide() && hero.infoParameter.posTarget == target.publicInfo.pointByHit.position;
     }
 
     static float Spell(int index, int idUpgrade)
@@ -232,9 +246,7 @@ public class HeroRuleTests
     public void WolfKnightIsHeldOnlyByAResistantEnemyWithinReach()
     {
         SceneCampaignController scene = Battle(0);
-        PlayerController player = scene.listPlayerController[0];
-        player.dicDataCharacter[68] = player.GetParameterCharacter(68);
-        BaseCharacterController wolf = Spawn(player, 68, 2);
+        BaseCharacterController wolf = Spawn(scene.listPlayerController[0], 68, 2);
         BaseCharacterController enemy = Spawn(scene.listPlayerController[1], 60, 2.8f);
         Spawn(scene.listPlayerController[1], 50, 14).dataCharacter.isResistance = true;
         enemy.infoParameter.hp = 100000;
@@ -253,5 +265,48 @@ public class HeroRuleTests
         ArrowCentaur arrow = Object.FindObjectsOfType<ArrowCentaur>()[0];
         Assert.True(arrow.rig2d.velocity.x < 0);
         Assert.Equal(-1, arrow.transform.localScale.x);
+    }
+
+    [Fact]
+    public void HeroesAttackTheGroundEnemyBeyondANearerFlyer()
+    {
+        SceneCampaignController scene = Battle(0);
+        PlayerController mine = scene.listPlayerController[0];
+        Roster(scene.listPlayerController[1], 62, 60);
+        BaseCharacterController flyer = Spawn(scene.listPlayerController[1], 62, 0);
+        BaseCharacterController ground = Spawn(scene.listPlayerController[1], 60, 0);
+        // hero id, the flyer's and the ground enemy's distance ahead
+        float[][] cases = { new[] { 51, 0.5f, 1 }, new[] { 63, 0.5f, 1 }, new[] { 64, 0.5f, 1 }, new[] { 72, 2.7f, 3.2f } };
+        foreach (float[] c in cases)
+        {
+            BaseCharacterController hero = Spawn(mine, (int)c[0], 2);
+            flyer.mtrans.position = new Vector3(2 + c[1], 0, 0);
+            ground.mtrans.position = new Vector3(2 + c[2], 0, 0);
+            Assert.True(Decides(hero, ground), "hero " + c[0]);
+        }
+    }
+
+    [Fact]
+    public void AttackDecidersKeepTheNearestEnemyAheadPastOnesBehindOrFarther()
+    {
+        SceneCampaignController scene = Battle(0);
+        PlayerController enemy = scene.listPlayerController[1];
+        Roster(enemy, 50, 54, 64, 72);
+        BaseCharacterController ahead = Spawn(scene.listPlayerController[0], 60, 0);
+        BaseCharacterController behind = Spawn(scene.listPlayerController[0], 60, 0);
+        BaseCharacterController farther = Spawn(scene.listPlayerController[0], 60, 0);
+        // hero id, the nearest and the farther enemy's distance ahead, special ready
+        float[][] cases = { new[] { 50, 3, 5f, 0 }, new[] { 50, 3, 5f, 1 }, new[] { 54, 1, 2.5f, 1 }, new[] { 64, 2, 2.4f, 1 }, new[] { 72, 3.6f, 3.9f, 1 } };
+        foreach (float[] c in cases)
+        {
+            BaseCharacterController hero = Spawn(enemy, (int)c[0], 8);
+            if (c[3] == 1)
+                hero.ChargeFullTimeSkillSpecial();
+            ahead.mtrans.position = new Vector3(8 - c[1], 0, 0);
+            behind.mtrans.position = new Vector3(8.5f, 0, 0);
+            farther.mtrans.position = new Vector3(8 - c[2], 0, 0);
+            Assert.True(Decides(hero, ahead), "hero " + c[0]);
+            Assert.Equal(c[3] == 1 ? TypeAttack.ATTACK_SPECIAL : TypeAttack.ATTACK_LONG, hero.infoParameter.typeAttack);
+        }
     }
 }
