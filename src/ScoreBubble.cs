@@ -9,9 +9,11 @@ public class ScoreBubble : MonoBehaviour
     public static void Bubbling(string content, Vector3 position, int sizeLevel)
     {
         GameObject bubbleObject = new GameObject("ScoreBubble", typeof(RectTransform));
+        bubbleObject.transform.SetParent(DataController.Instance.transform, false);
         bubbleObject.transform.position = position;
         bubbleObject.transform.localScale = Vector3.one * (1f + 0.2f * sizeLevel);
         Text text = bubbleObject.AddComponent<Text>();
+        text.font = Resources.GetBuiltinResource<Font>("Arial.ttf");
         text.text = content;
         bubbleObject.AddComponent<ScoreBubble>();
         Debug.Log("Bubble: " + content);

@@ -107,6 +107,7 @@ public class ShopTests
         Program.Click("Exchange/Window/BtnExchange");
         Program.Click("Exchange/Window/BtnExchange");
         Assert.Equal(60 + 120, Prefs("Quantity2"));
+        Assert.NotNull(Program.Find("DataController/ScoreBubble").GetComponent<Text>().font);
         Assert.Equal(40 - 20, Prefs("Quantity1"));
         Program.Click("PopUpManager/Question/BtnYes");
         Assert.True(Active("GemShop(Clone)"));

@@ -11,5 +11,14 @@ namespace UnityEngine.UI
             get { return m_Text; }
             set { m_Text = value ?? string.Empty; }
         }
+
+        [SerializeField]
+        protected Font m_Font;
+
+        public Font font
+        {
+            get { return m_Font; }
+            set { m_Font = value; }
+        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Sprite, Texture, Texture2D, Material and AudioClip (blank named placeholders): not the real library.
+// Stand-in for Unity's Sprite, Texture, Texture2D, Material, AudioClip and Font (blank named placeholders): not the real library.
 namespace UnityEngine
 {
     public class Sprite : Object
@@ -18,6 +18,10 @@ namespace UnityEngine
     }
 
     public class AudioClip : Object
+    {
+    }
+
+    public class Font : Object
     {
     }
 }

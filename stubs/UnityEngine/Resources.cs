@@ -16,6 +16,8 @@ namespace UnityEngine
 
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 
+        public static T GetBuiltinResource<T>(string path) where T : Object => Load<T>(path);
+
         public static Object Load(string path, Type systemTypeInstance)
         {
             if (registered.TryGetValue(path, out Object obj) && systemTypeInstance.IsInstanceOfType(obj))
@@ -48,7 +50,7 @@ namespace UnityEngine
                 return null;
             }
             bool placeholder = systemTypeInstance == typeof(Sprite) || typeof(Texture).IsAssignableFrom(systemTypeInstance)
-                || systemTypeInstance == typeof(Material) || systemTypeInstance == typeof(AudioClip);
+                || systemTypeInstance == typeof(Material) || systemTypeInstance == typeof(AudioClip) || systemTypeInstance == typeof(Font);
             if (placeholder)
             {
                 Object asset = (Object)Activator.CreateInstance(systemTypeInstance);
