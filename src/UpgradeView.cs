@@ -144,7 +144,7 @@ public class UpgradeView : MonoBehaviour
     }
 
     public void SetCharacterDetail(ShopDataCharacter dataCharacter, int levelRarity,
-                                   int level, int star, AttributeCharacterShow charDataBonus = null)
+                                   int level, int star, AttributeCharacterShow charDataBonus)
     {
         bool canUpgrade = levelRarity > 0;
         raceCharacter.sprite = DataController.Instance.dataResource.GetRaceHero((int)dataCharacter.raceHero);
