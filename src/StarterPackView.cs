@@ -129,6 +129,10 @@ public class StarterPackView : MonoBehaviour
         {
             FillElementListItem(data.Count - listItemBonus.Count);
         }
+        for (int i = 0; i < listItemBonus.Count; i++)
+        {
+            listItemBonus[i].gameObject.SetActive(i < data.Count);
+        }
         Sprite avatarSpr, boarderSpr;
         int idProduct = 0;
         for(int i = 0; i < data.Count; i++)
