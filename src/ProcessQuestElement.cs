@@ -45,7 +45,7 @@ public class ProcessQuestElement : MonoBehaviour
             fillAmountReward(amount - listRewards.Count);
         }
 
-        if (amount < listRewards.Count)
+        if (amount <= listRewards.Count)
         {
             for (int i = 0; i < listRewards.Count; i++)
             {
