@@ -43,7 +43,7 @@ public class ShopDataItem : AbstractItemShop
         {
             StringBuilder txt = new StringBuilder();
             string index = "[{0}] <color=yellow>+{1}</color> \n";
-            for (int i = 0; i < listAttribute.Length; i++)
+            for (int i = 0; i < nameAttribute.Length; i++)
             {
                 if (listAttribute[i] == 0) continue;
                 txt.Append(string.Format(index, nameAttribute[i], listAttribute[i]));
