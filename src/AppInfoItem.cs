@@ -70,7 +70,7 @@ public class AppInfoItem :MonoBehaviour
     public WWW getCachedWWW(string url)
     {
         string textureName = Application.persistentDataPath;
-        textureName += "/" + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(url));
+        textureName += "/" + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(url)).Replace('/', '_');
 
         string uri = textureName;
 
