@@ -29,6 +29,14 @@ public class MainDeckMenuView : MonoBehaviour
         }
     }
 
+    void OnDisable()
+    {
+        for (int i = 0; i < listOfZone.Length; i++)
+        {
+            listOfZone[i].GetComponent<BackObj>().delegateOnThisPopUpHide -= OnAScreenHide;
+        }
+    }
+
     public void OpenZone(int i)
     {
         listOfZone[i].SetActive(true);
