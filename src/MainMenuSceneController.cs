@@ -38,6 +38,7 @@ public class MainMenuSceneController : MonoBehaviour
         if (levelSelector == null) levelSelector = Instantiate(levelSelectInstance);
         levelSelector.SetActive(true);
         lobbyObj.SetActive(false);
+        levelSelector.GetComponent<BackObj>().delegateOnThisPopUpHide -= OpenLobby;
         levelSelector.GetComponent<BackObj>().delegateOnThisPopUpHide += OpenLobby;
     }
 
