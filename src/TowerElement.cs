@@ -41,7 +41,7 @@ public class TowerElement : MonoBehaviour
 
     public void OnClick()
     {
-        if(coinCostValue > DataController.Instance.userController.coin)
+        if(level < 50 && coinCostValue > DataController.Instance.userController.coin)
         {
             PopUpManager.instance.AskForExchangeCoin();
             return;
