@@ -30,6 +30,13 @@ public class PackageUtils
         {
             return false;
         }
+        finally
+        {
+            if (intent != null) intent.Dispose();
+            manager.Dispose();
+            locale.Dispose();
+            version.Dispose();
+        }
     }
 
 }

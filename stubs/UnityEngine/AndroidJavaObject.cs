@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         public AndroidJavaObject(string className, params object[] args)
         {
@@ -18,6 +18,10 @@ namespace UnityEngine
         public FieldType GetStatic<FieldType>(string fieldName)
         {
             throw new PlatformNotSupportedException("AndroidJavaObject is only available on Android");
+        }
+
+        public void Dispose()
+        {
         }
     }
 
