@@ -31,7 +31,7 @@ public class DataManager : MonoBehaviour
     {
         try
         {
-            listCachedAds = JsonConvert.DeserializeObject<List<AppInfo>>(json);
+            listCachedAds = JsonConvert.DeserializeObject<List<AppInfo>>(json) ?? new List<AppInfo>();
         }
         catch (JsonException e)
         {
