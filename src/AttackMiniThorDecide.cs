@@ -5,8 +5,6 @@ public class AttackMiniThorDecide : AttackCharacterDecide
 {
     private float disSkillSpecail;
 
-    private float disAbleAttackSpecial;
-
     public override void Init(BaseCharacterController controller)
     {
         base.Init(controller);

@@ -68,13 +68,13 @@ public class AttackSkeletonDecide : AttackCharacterDecide
 
             dist = characterController.mtrans.position.x - target.mtrans.position.x;
             dist = Mathf.Abs(dist);
-            GetDistInterpolate(characterController, target);
             if (typeAttack != TypeAttack.ATTACK_SHORT)
             {
                 GetDistInterpolate(characterController, target);
             }
             else
             {
+                GetDistInterpolate(characterController, target);
                 this.distInterpolateAttack = this.distInterpolateAttack / 2;
             }
             if (dist > rangerAttack + distInterpolateAttack
