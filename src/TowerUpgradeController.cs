@@ -42,8 +42,8 @@ public class TowerUpgradeController : MonoBehaviour
         }
         userData.AddCoin(-coinToUpgrade);
         userData.LevelUpTowerPower(id);
-        userData.AddQuantityItem(1007, 1);
-        userData.AddQuantityItem(2004, 1);
+        userData.AddQuantityItem((int)DailyQuestTypeId.UpgradeTower, 1);
+        userData.AddQuantityItem((int)ProcessQuestTypeId.UpgradeTower, 1);
         DrawAnElement(inventoryData);
     }
 

@@ -381,7 +381,7 @@ public class UpgradeController : MonoBehaviour {
         userData.PowerUpCharacter(currentHeroID, toLevel, cost);
         EventBuildUpManager.instance.delegateOnHeroLevelChange(currentHeroID, toLevel);
 
-        userData.AddQuantityItem(1006, 1);
+        userData.AddQuantityItem((int)DailyQuestTypeId.PowerUpHero, 1);
 
         isShowBonus = true;
 
