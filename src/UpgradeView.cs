@@ -129,7 +129,7 @@ public class UpgradeView : MonoBehaviour
         listCardElement.Add(element);
         int hashID = DataConfig.HASH_ID_HEORES[id];
         ShopDataCharacter recentDataHero = DataController.Instance.shopdataController.listDataHeroes[hashID];
-        int RaceRole = (int)recentDataHero.roleHero;
+        int RaceRole = recentDataHero.roleHero;
         Sprite roleHeroSpri = DataController.Instance.dataResource.listRoleSprite[RaceRole];
         element.SetUnChangableData(i, id, roleHeroSpri);
     }
@@ -147,13 +147,13 @@ public class UpgradeView : MonoBehaviour
                                    int level, int star, AttributeCharacterShow charDataBonus)
     {
         bool canUpgrade = levelRarity > 0;
-        raceCharacter.sprite = DataController.Instance.dataResource.GetRaceHero((int)dataCharacter.raceHero);
+        raceCharacter.sprite = DataController.Instance.dataResource.GetRaceHero(dataCharacter.raceHero);
         int pieceValue0 = DataController.Instance.userController.GetQuantityItem(DataController.Instance.IdHeroToIdCard(dataCharacter.id));
         int pieceValue1 = levelRarity > 0 ? DataController.Instance.shopdataController.evolutionBoard.GetRequirePiece(levelRarity) : DataController.Instance.GetNumberCardToGetUnit(dataCharacter.id);
         pieceShow.text = string.Format(StringHelper.PERCENT_STRING, pieceValue0, pieceValue1);
         pieceFillAmount.fillAmount = (float)pieceValue0 / pieceValue1;
 
-        if (levelRarity == 5)
+        if (levelRarity == (int)Rarity.Legendary)
         {
             upgradeNFindTxt.text = "LEGENDED";
             upgradeNFindBtn.interactable = false;
@@ -188,11 +188,9 @@ public class UpgradeView : MonoBehaviour
             //change active skill
             listGroup[i].SetSkillActive(i < amountStar);
         }
-        string statusStr = null;
         float rander = (charDataBonus.s2ranger == 0) ? charDataBonus.s1Ranger : charDataBonus.s2ranger;
-        statusStr = string.Format(StringHelper.newStatusHero, charDataBonus.manaCost, rander, dataCharacter.canAttackTypeCharacter,
+        statusText.text = string.Format(StringHelper.newStatusHero, charDataBonus.manaCost, rander, dataCharacter.canAttackTypeCharacter,
             charDataBonus.s1Dame, charDataBonus.countDownSpawn, charDataBonus.s2Dame, charDataBonus.hp, charDataBonus.s3dame, charDataBonus.speed, charDataBonus.countDownUtil);
-        statusText.text = statusStr;
         for (int i = 0; i < 5; i++)
         {
             listGroup[i].SetItem(dataCharacter.listComboItem[i]);
