@@ -129,8 +129,8 @@ public class UpgradeView : MonoBehaviour
         listCardElement.Add(element);
         int hashID = DataConfig.HASH_ID_HEORES[id];
         ShopDataCharacter recentDataHero = DataController.Instance.shopdataController.listDataHeroes[hashID];
-        int RaceRole = recentDataHero.roleHero;
-        Sprite roleHeroSpri = DataController.Instance.dataResource.listRoleSprite[RaceRole];
+        int role = recentDataHero.roleHero;
+        Sprite roleHeroSpri = DataController.Instance.dataResource.listRoleSprite[role];
         element.SetUnChangableData(i, id, roleHeroSpri);
     }
 
@@ -148,10 +148,10 @@ public class UpgradeView : MonoBehaviour
     {
         bool canUpgrade = levelRarity > 0;
         raceCharacter.sprite = DataController.Instance.dataResource.GetRaceHero(dataCharacter.raceHero);
-        int pieceValue0 = DataController.Instance.userController.GetQuantityItem(DataController.Instance.IdHeroToIdCard(dataCharacter.id));
-        int pieceValue1 = levelRarity > 0 ? DataController.Instance.shopdataController.evolutionBoard.GetRequirePiece(levelRarity) : DataController.Instance.GetNumberCardToGetUnit(dataCharacter.id);
-        pieceShow.text = string.Format(StringHelper.PERCENT_STRING, pieceValue0, pieceValue1);
-        pieceFillAmount.fillAmount = (float)pieceValue0 / pieceValue1;
+        int pieceHave = DataController.Instance.userController.GetQuantityItem(DataController.Instance.IdHeroToIdCard(dataCharacter.id));
+        int pieceRequire = levelRarity > 0 ? DataController.Instance.shopdataController.evolutionBoard.GetRequirePiece(levelRarity) : DataController.Instance.GetNumberCardToGetUnit(dataCharacter.id);
+        pieceShow.text = string.Format(StringHelper.PERCENT_STRING, pieceHave, pieceRequire);
+        pieceFillAmount.fillAmount = (float)pieceHave / pieceRequire;
 
         if (levelRarity == (int)Rarity.Legendary)
         {
@@ -161,7 +161,7 @@ public class UpgradeView : MonoBehaviour
         else
         {
             upgradeNFindBtn.interactable = true;
-            if (pieceValue0 < pieceValue1)
+            if (pieceHave < pieceRequire)
             {
                 upgradeNFindTxt.text = "Find";
             }
@@ -188,8 +188,8 @@ public class UpgradeView : MonoBehaviour
             //change active skill
             listGroup[i].SetSkillActive(i < amountStar);
         }
-        float rander = (charDataBonus.s2ranger == 0) ? charDataBonus.s1Ranger : charDataBonus.s2ranger;
-        statusText.text = string.Format(StringHelper.newStatusHero, charDataBonus.manaCost, rander, dataCharacter.canAttackTypeCharacter,
+        float range = (charDataBonus.s2ranger == 0) ? charDataBonus.s1Ranger : charDataBonus.s2ranger;
+        statusText.text = string.Format(StringHelper.newStatusHero, charDataBonus.manaCost, range, dataCharacter.canAttackTypeCharacter,
             charDataBonus.s1Dame, charDataBonus.countDownSpawn, charDataBonus.s2Dame, charDataBonus.hp, charDataBonus.s3dame, charDataBonus.speed, charDataBonus.countDownUtil);
         for (int i = 0; i < 5; i++)
         {
