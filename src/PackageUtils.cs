@@ -7,13 +7,13 @@ public class PackageUtils
 
     public static bool CheckInstalled(string package)
     {
-        AndroidJavaClass version = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject locale = version.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject manager = locale.Call<AndroidJavaObject>("getPackageManager");
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject packageManager = activity.Call<AndroidJavaObject>("getPackageManager");
         AndroidJavaObject intent = null;
         try
         {
-            intent = manager.Call<AndroidJavaObject>("getLaunchIntentForPackage", new object[]
+            intent = packageManager.Call<AndroidJavaObject>("getLaunchIntentForPackage", new object[]
             {
                 package
             });
@@ -33,9 +33,9 @@ public class PackageUtils
         finally
         {
             if (intent != null) intent.Dispose();
-            manager.Dispose();
-            locale.Dispose();
-            version.Dispose();
+            packageManager.Dispose();
+            activity.Dispose();
+            unityPlayer.Dispose();
         }
     }
 
