@@ -13,13 +13,13 @@ public static class PlayerPrefManager
                 break;
 
             case (int)UserData.Upgrade:
-                var arrExchangeCoin = DataController.Instance.shopdataController.listDataExchange[2].exchangeBoard;
+                var arrUpgradeReward = DataController.Instance.shopdataController.listDataExchange[2].exchangeBoard;
                 var currentUpgrade = GetQuantity(userData);
                 var nextUpgradeRewardLevel = 0;
 
-                for (int i = 0; i < arrExchangeCoin.Length; i++)
+                for (int i = 0; i < arrUpgradeReward.Length; i++)
                 {
-                    if (currentUpgrade <= arrExchangeCoin[i])
+                    if (currentUpgrade <= arrUpgradeReward[i])
                     {
                         break;
                     }
@@ -32,19 +32,19 @@ public static class PlayerPrefManager
                 break;
 
             case (int)UserData.UserExp:
-                var arrUpgrade = DataController.Instance.shopdataController.listDataExchange[3].exchangeBoard;
+                var arrLevelExp = DataController.Instance.shopdataController.listDataExchange[3].exchangeBoard;
 
                 var quantity = GetQuantity(userData);
-                var currentRewardLevel = DataController.Instance.userController.GetQuantityItem((int)UserData.RankPoint);
+                var currentLevel = DataController.Instance.userController.GetQuantityItem((int)UserData.RankPoint);
 
-                if (quantity < arrUpgrade[currentRewardLevel])
+                if (quantity < arrLevelExp[currentLevel])
                 {
                     return;
                 }
 
                 userLocal.AddLevelUser(1);
                 DataController.LevelUp(userLocal.LevelUser);
-                userLocal.AddQuantityItem(userData, -arrUpgrade[currentRewardLevel]);
+                userLocal.AddQuantityItem(userData, -arrLevelExp[currentLevel]);
                 break;
         }
     }
