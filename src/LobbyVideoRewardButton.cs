@@ -56,8 +56,8 @@ public class LobbyVideoRewardButton: MonoBehaviour
     private void GetReward()
     {
         FunctionHelper.ShowDebug("Hi there, here your shit!");
-        int rayKey = UnityEngine.Random.Range(0, 3);
-        if(rayKey == 1)
+        int randomValue = UnityEngine.Random.Range(0, 3);
+        if(randomValue == 1)
         {
             DataController.Instance.userController.AddGem(30);
             PopUpManager.instance.ShowComfirm("Reward", "Get 30 Gems");
