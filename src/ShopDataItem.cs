@@ -42,11 +42,11 @@ public class ShopDataItem : AbstractItemShop
         get
         {
             StringBuilder txt = new StringBuilder();
-            string index = "[{0}] <color=yellow>+{1}</color> \n";
+            string lineFormat = "[{0}] <color=yellow>+{1}</color> \n";
             for (int i = 0; i < nameAttribute.Length; i++)
             {
                 if (listAttribute[i] == 0) continue;
-                txt.Append(string.Format(index, nameAttribute[i], listAttribute[i]));
+                txt.Append(string.Format(lineFormat, nameAttribute[i], listAttribute[i]));
             }
             return txt.ToString();
         }
