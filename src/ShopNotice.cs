@@ -23,8 +23,8 @@ public class ShopNotice : LobbyNotification
         }
 
         var timeKey = PlayerPrefs.GetString("MarketNextTimeSave");
-        DateTime key = DateTime.FromBinary(Int64.Parse(timeKey));
-        if((key - DateTime.Now).TotalSeconds <= 0)
+        DateTime nextTime = DateTime.FromBinary(Int64.Parse(timeKey));
+        if((nextTime - DateTime.Now).TotalSeconds <= 0)
         {
             return true;
         }
