@@ -134,12 +134,12 @@ public class StarterPackView : MonoBehaviour
             listItemBonus[i].gameObject.SetActive(i < data.Count);
         }
         Sprite avatarSpr, boarderSpr;
-        int idProduct = 0;
+        int idItem = 0;
         for(int i = 0; i < data.Count; i++)
         {
-            idProduct = (int)data[i];
-            avatarSpr = DataController.Instance.GetItemAvatar(idProduct);
-            boarderSpr = DataController.Instance.GetBoarderItemOrCard(idProduct, DataItemType.EQUIPMENT);
+            idItem = (int)data[i];
+            avatarSpr = DataController.Instance.GetItemAvatar(idItem);
+            boarderSpr = DataController.Instance.GetBoarderItemOrCard(idItem, DataItemType.EQUIPMENT);
             listItemBonus[i].SetDataAvatar(avatarSpr, boarderSpr);
         }
     }
