@@ -70,11 +70,9 @@ public class LevelUpShow : MonoBehaviour
         txtLevel.text = level.ToString();
         staminaBonus.DOText($"+ {data.GetQuantityOfValue(BaseDataUserID.ID_STAMINA)}", 1, true, ScrambleMode.All);
         ClearCharacterReward();
-        Sprite avatar = new Sprite();
         for (int i = 0; i < data.listIdCharacter.Count; i++)
         {
-            avatar = DataController.Instance.GetAvatarHeroesByIDHeroes((int)data.listIdCharacter[i]);
-            listReward[i].sprite = avatar;
+            listReward[i].sprite = DataController.Instance.GetAvatarHeroesByIDHeroes((int)data.listIdCharacter[i]);
             listReward[i].gameObject.SetActive(true);
         }
         board.SetActive(true);
