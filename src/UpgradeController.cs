@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
 #pragma warning disable 0168
 #pragma warning disable 0219
 public class UpgradeController : MonoBehaviour {
