@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
 #pragma warning disable 0168
 #pragma warning disable 0219
 public class UpgradeController : MonoBehaviour {
@@ -381,7 +380,7 @@ public class UpgradeController : MonoBehaviour {
         userData.PowerUpCharacter(currentHeroID, toLevel, cost);
         EventBuildUpManager.instance.delegateOnHeroLevelChange(currentHeroID, toLevel);
 
-        userData.AddQuantityItem(1006, 1);
+        userData.AddQuantityItem((int)DailyQuestTypeId.PowerUpHero, 1);
 
         isShowBonus = true;
 
