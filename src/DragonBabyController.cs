@@ -4,7 +4,7 @@ public class DragonBabyController : BaseCharacterController
     // Fx tan cong S3
     public GameObject objFxs3;
 
-    private int startAuraStreng = 1;
+    private int starAuraStreng = 1;
 
     private void OnEnable()
     {
@@ -30,7 +30,7 @@ public class DragonBabyController : BaseCharacterController
             return;
         }
         
-        if (startAuraStreng <= infoParameter.star)
+        if (starAuraStreng <= infoParameter.star)
         {
 
         }
