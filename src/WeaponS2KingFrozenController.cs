@@ -113,19 +113,19 @@ public class WeaponS2KingFrozenController : BaseWeaponController
 
         tempVector3 = directionTarget;
 
-        float xSpin = Mathf.Atan2(tempVector3.y, tempVector3.x) * Mathf.Rad2Deg;
-        float zSpin = Mathf.Atan2(tempVector3.z, tempVector3.x) * Mathf.Rad2Deg;
+        float engleLocalZ = Mathf.Atan2(tempVector3.y, tempVector3.x) * Mathf.Rad2Deg;
+        float engleLocalY = Mathf.Atan2(tempVector3.z, tempVector3.x) * Mathf.Rad2Deg;
 
         // Đặt lại các trục x, y, z để đảm bảo viên đạn luôn quay đúng
         tempVector3.x = 0;
-        tempVector3.y = -zSpin;
-        tempVector3.z = xSpin;
+        tempVector3.y = -engleLocalY;
+        tempVector3.z = engleLocalZ;
 
         if (directionTarget.x < 0)
         {
             tempVector3.x = 0;
-            tempVector3.y = zSpin;
-            tempVector3.z = -xSpin;
+            tempVector3.y = engleLocalY;
+            tempVector3.z = -engleLocalZ;
         }
 
 
