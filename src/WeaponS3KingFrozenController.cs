@@ -113,12 +113,12 @@ public class WeaponS3KingFrozenController : BaseWeaponController
     private void SpawnBlockIce(Vector3 posStart)
     {
         GameObject temp = ObjectPoolManager.instance.SpawnObjInGame(TYPE_OBJ_IN_GAME.ICE_KING_FROZEN, DataController.Instance.dataResourceIngame);
-        IceFrozenKing def = temp.GetComponent<IceFrozenKing>();
-        characterController.playerController.listCharacter.Add(def);
-        def.Init(characterController.playerController);
-        tempVector = def.mtrans.position;
+        IceFrozenKing iceBlock = temp.GetComponent<IceFrozenKing>();
+        characterController.playerController.listCharacter.Add(iceBlock);
+        iceBlock.Init(characterController.playerController);
+        tempVector = iceBlock.mtrans.position;
         tempVector.x = posStart.x;
-        def.mtrans.position = tempVector;
+        iceBlock.mtrans.position = tempVector;
         temp.SetActive(true);
     }
     #endregion
