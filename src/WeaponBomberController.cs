@@ -93,8 +93,8 @@ public class WeaponBomberController : BaseWeaponController
 		{
 			return;
 		}
-		BaseCharacterController cCollider = gameobj.GetComponent<BaseCharacterController>();
-		if (cCollider != null && cCollider.idPlayer == characterController.idPlayer)
+		BaseCharacterController character = gameobj.GetComponent<BaseCharacterController>();
+		if (character != null && character.idPlayer == characterController.idPlayer)
 		{
 			return;
 		}
@@ -102,11 +102,11 @@ public class WeaponBomberController : BaseWeaponController
 		isFire = false;
 		ShowFx();
 
-		if (cCollider == null)
+		if (character == null)
 		{
 			return;
 		}
-		cCollider.AddHP(-damageCurrent);
+		character.AddHP(-damageCurrent);
 		rig2d.bodyType = RigidbodyType2D.Kinematic;
 		rig2d.velocity = Vector2.zero;
 		if (moveWeapon != null)

@@ -39,18 +39,18 @@ public class WeaponFlameArcaneMage : BaseWeaponController
 		{
 			return;
 		}
-		BaseCharacterController cCollider = gameobj.GetComponent<BaseCharacterController>();
-		if (cCollider != null && cCollider.idPlayer == characterController.idPlayer)
+		BaseCharacterController character = gameobj.GetComponent<BaseCharacterController>();
+		if (character != null && character.idPlayer == characterController.idPlayer)
 		{
 			return;
 		}
 		box2D.enabled = false;
 		isFire = false;
-		if (cCollider == null)
+		if (character == null)
 		{
 			return;
 		}
-		cCollider.AddHP(-damageCurrent);
+		character.AddHP(-damageCurrent);
 		ExplosiveWeapon();
 	}
 
