@@ -7,7 +7,7 @@ public class BaseSkillSpecialBuilder : MonoBehaviour
     public bool isStart;
     protected int idPlayer;
     protected float tempCountTime;
-    protected int tempCountTime2;
+    protected int lastCountSecond;
     protected PlayerController playerController;
     protected int levelCurrentMagicSpell;
     protected DataController dataControllers;
@@ -49,10 +49,10 @@ public class BaseSkillSpecialBuilder : MonoBehaviour
         
         if(tempCountTime < timeReloadSkill && !isAbleToActiveSkill)
         {
-            tempCountTime2 = (int)tempCountTime;
+            lastCountSecond = (int)tempCountTime;
             tempCountTime += Time.deltaTime;
             // nếu thay đổi số nguyên  trả về event thì update UI mỗi giây
-            if((int)tempCountTime != tempCountTime2)
+            if((int)tempCountTime != lastCountSecond)
             {
                 EventGamePlayManager.instance.SendUpdateUISkillBuilder(tempCountTime, timeReloadSkill);
             }
