@@ -329,7 +329,6 @@ public class BaseWeaponController : MonoBehaviour
     /// <returns></returns>
     public float GetSpeedWithTargetAndAngle(Vector3 point)
     {
-        float speed = 0;
         tempVector3 = mTrans.position;
         tempVector3.z = 0;
         mTrans.position = tempVector3;
@@ -350,8 +349,7 @@ public class BaseWeaponController : MonoBehaviour
         {
             currentEngle = 70;
         }
-        speed = LaunchSpeed(distance, yOffset, Physics.gravity.magnitude, currentEngle * Mathf.Deg2Rad);
-        return speed;
+        return LaunchSpeed(distance, yOffset, Physics.gravity.magnitude, currentEngle * Mathf.Deg2Rad);
     }
     /// <summary>
     /// Lấy tốc độ với công thức báo mộng, sài để random góc
@@ -361,9 +359,7 @@ public class BaseWeaponController : MonoBehaviour
     /// <returns></returns>
     public float GetSpeedWithDistAndAngle(float dist, float engle)
     {
-        float speed = 0;
-        speed = LaunchSpeed(dist, 0, Physics.gravity.magnitude, engle * Mathf.Deg2Rad);
-        return speed;
+        return LaunchSpeed(dist, 0, Physics.gravity.magnitude, engle * Mathf.Deg2Rad);
     }
 
     /// <summary>
