@@ -10,7 +10,7 @@ public class SkillFireBuilder : BaseSkillSpecialBuilder
     {
         base.ActiveSkillSpecial();
         SetSpeedAndDirection();
-        GameObject  tempObj         =   ObjectPoolManager.instance.SpawnObjInGame(1, DataController.Instance.dataResourceIngame);
+        GameObject  tempObj         =   ObjectPoolManager.instance.SpawnObjInGame(TYPE_OBJ_IN_GAME.SKILL_FIRE, DataController.Instance.dataResourceIngame);
         weaponController			=	tempObj.GetComponent<WeaponSkillFireBuilder>();
         weaponController.ShotFireBull(idPlayer, distMove, speedAndDir, playerController.listTower[playerController.idPlayer].pointSpawn.position,
                                                                     damage, damageTower);

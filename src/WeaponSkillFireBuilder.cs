@@ -35,7 +35,7 @@ public class WeaponSkillFireBuilder : MonoBehaviour
     private void OnDisable()
     {
         isFire = false;
-        ObjectPoolManager.instance.dicPoolObjectInGame[1].Store(mObj);
+        ObjectPoolManager.instance.dicPoolObjectInGame[(int)TYPE_OBJ_IN_GAME.SKILL_FIRE].Store(mObj);
     }
 
     private void OnTriggerEnter2D(Collider2D collision)
