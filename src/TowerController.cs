@@ -92,8 +92,7 @@ public class TowerController : MonoBehaviour
     public void InitWithPlayer(List<TowerUpgradeInventory> listTowerUpgrader)
     {
         parameterLevelTowwer parameterLevelTower = new parameterLevelTowwer();
-        int id = 0;
-        id = DataConfig.HASH_ID_TOWER_UPGRADE[502];
+        int id = DataConfig.HASH_ID_TOWER_UPGRADE[502];
         parameterLevelTower.gateHp = listTowerUpgrader[id].level;
         id = DataConfig.HASH_ID_TOWER_UPGRADE[500];
         parameterLevelTower.manaRegen = listTowerUpgrader[id].level;
