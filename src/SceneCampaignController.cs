@@ -105,11 +105,9 @@ public class SceneCampaignController : SceneGameController
             DesignTowerSpawnCharacter designTargetTower = dataLevelDesignCurrent.listTowerSpawnCharacter[i];
 
             // khởi tạo tower
-            GameObject towerPos = DataController.Instance.dataResourceIngame.listPrefabTower[(int)designTargetTower.indexTower];
-            Vector3 posBase2 = new Vector3(0, 0, 0);
-            DesignTowerSpawnCharacter tempDesignTower = dataLevelDesignCurrent.listTowerSpawnCharacter[i];
-            posBase2 = this.posTowerMine.position;
-            posBase2.x += (tempDesignTower.distBettwenTower) * this.distScreen;
+            GameObject towerPos = DataController.Instance.dataResourceIngame.listPrefabTower[designTargetTower.indexTower];
+            Vector3 posBase2 = this.posTowerMine.position;
+            posBase2.x += (designTargetTower.distBettwenTower) * this.distScreen;
             SetZoneCamara(posBase2);
             towerPos = Instantiate(towerPos, posBase2, Quaternion.identity);
             TowerController towerOpositeController = towerPos.GetComponent<TowerController>();
