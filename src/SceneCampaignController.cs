@@ -105,12 +105,12 @@ public class SceneCampaignController : SceneGameController
             DesignTowerSpawnCharacter designTargetTower = dataLevelDesignCurrent.listTowerSpawnCharacter[i];
 
             // khởi tạo tower
-            GameObject towerPos = DataController.Instance.dataResourceIngame.listPrefabTower[designTargetTower.indexTower];
+            GameObject towerGo = DataController.Instance.dataResourceIngame.listPrefabTower[designTargetTower.indexTower];
             Vector3 posBase2 = this.posTowerMine.position;
             posBase2.x += (designTargetTower.distBettwenTower) * this.distScreen;
             SetZoneCamara(posBase2);
-            towerPos = Instantiate(towerPos, posBase2, Quaternion.identity);
-            TowerController towerOpositeController = towerPos.GetComponent<TowerController>();
+            towerGo = Instantiate(towerGo, posBase2, Quaternion.identity);
+            TowerController towerOpositeController = towerGo.GetComponent<TowerController>();
             listTowerEnemy.Add(towerOpositeController);
             towerOpositeController.idTower = 1;
             towerOpositeController.Init();
