@@ -261,23 +261,23 @@ public class SceneCampaignController : SceneGameController
             PlayerPrefs.SetString("LastLevelLose", String.Empty);
             int oldStar = userController.GetStarLevel(keyTest);
             ItemReward itemReward;
-            userController.AddQuantityItem(1012, 1);
+            userController.AddQuantityItem((int)DailyQuestTypeId.WinLevel, 1);
             switch (levelDiff)
             {
                 case LevelDifficult.NORMAL:
-                    userController.AddQuantityItem(1000, 1);
+                    userController.AddQuantityItem((int)DailyQuestTypeId.WinNormalLevel, 1);
                     if (oldStar != 3 && numberStar == 3)
                     {
-                        userController.AddQuantityItem(2000, 1);
+                        userController.AddQuantityItem((int)ProcessQuestTypeId.ThreeStarNormalLevel, 1);
                         Debug.Log("Process Quest Added");
                         
                     }
                     break;
                 case LevelDifficult.ELITE:
-                    userController.AddQuantityItem(1001, 1);
+                    userController.AddQuantityItem((int)DailyQuestTypeId.WinEliteLevel, 1);
                     if (oldStar != 3 && numberStar == 3)
                     {
-                        userController.AddQuantityItem(2001, 1);
+                        userController.AddQuantityItem((int)ProcessQuestTypeId.ThreeStarEliteLevel, 1);
 
                     }
                     break;
