@@ -239,11 +239,11 @@ public class SceneCampaignController : SceneGameController
 
     protected override void ShowEndGameUI(int idPlayerLose)
     {
-        string keyTest = StringHelper.keyLevelId(levelCampaign, levelDiff);
+        string keyLevel = StringHelper.keyLevelId(levelCampaign, levelDiff);
         if (idPlayerLose == 0)
         {
             this.uiBattleController.ShowLose();
-            var lastLose = string.Equals(PlayerPrefs.GetString("LastLevelLose"), keyTest, StringComparison.Ordinal);
+            var lastLose = string.Equals(PlayerPrefs.GetString("LastLevelLose"), keyLevel, StringComparison.Ordinal);
             if (lastLose)
             {
                 dataController.ShowSpeciallOffer();
@@ -251,7 +251,7 @@ public class SceneCampaignController : SceneGameController
             }
 			else
 			{
-				PlayerPrefs.SetString("LastLevelLose", keyTest);
+				PlayerPrefs.SetString("LastLevelLose", keyLevel);
 			}
         }
         else
@@ -259,7 +259,7 @@ public class SceneCampaignController : SceneGameController
             ProfileUserController userController = this.dataController.userController;
             int i = 0;
             PlayerPrefs.SetString("LastLevelLose", String.Empty);
-            int oldStar = userController.GetStarLevel(keyTest);
+            int oldStar = userController.GetStarLevel(keyLevel);
             ItemReward itemReward;
             userController.AddQuantityItem((int)DailyQuestTypeId.WinLevel, 1);
             switch (levelDiff)
@@ -286,7 +286,7 @@ public class SceneCampaignController : SceneGameController
             GameMannager.isWillShowAnim = true;
             if (oldStar < numberStar)
             {
-                userController.SetStarLevel(keyTest, numberStar);
+                userController.SetStarLevel(keyLevel, numberStar);
             }
             List<bool> listShowCard = new List<bool>();
             List<bool> listShowItem = new List<bool>();
