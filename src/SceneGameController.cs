@@ -107,7 +107,7 @@ public class SceneGameController : MonoBehaviour
             List<int> listID = listPlayerController[i].listIdCardBattle;
             for (int j = 0; j < listID.Count; j++)
             {
-                if (listID[j] != -1 && !listAllIDHeroes.Contains(listID[j]))
+                if (listID[j] != (int)IDHeroes.NONE && !listAllIDHeroes.Contains(listID[j]))
                 {
                     listAllIDHeroes.Add(listID[j]);
                 }
@@ -149,7 +149,7 @@ public class SceneGameController : MonoBehaviour
     {
         int numberMap = dataController.dataResourceIngame.listObjMap.Count;
         int numberRandom = Random.Range(0, numberMap);
-        GameObject mapObj = Instantiate(dataController.dataResourceIngame.listObjMap[numberRandom], parentMap);
+        Instantiate(dataController.dataResourceIngame.listObjMap[numberRandom], parentMap);
     }
 
     #endregion
