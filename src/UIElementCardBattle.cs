@@ -46,7 +46,7 @@ public class UIElementCardBattle : MonoBehaviour {
 
 		CheckActiveCard ();
 
-		if(idHero != -1) {
+		if(idHero != (int)IDHeroes.NONE) {
 			countDownTime = timeCountDown;
 			this.manaCost = manaCost;
 		}
@@ -94,7 +94,7 @@ public class UIElementCardBattle : MonoBehaviour {
 	}
 
 	void CheckActiveCard() {
-		if(idHero != -1) {
+		if(idHero != (int)IDHeroes.NONE) {
 			canvasGroup.alpha = alphaOnCard;
 			canvasGroup.interactable = true;
 			var hashId = DataConfig.HASH_ID_HEORES [idHero];
