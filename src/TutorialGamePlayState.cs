@@ -57,7 +57,6 @@ public class TutorialGamePlayState : StateFsm
 
         if (!IsTutorialed())
         {
-            SceneCampaignController scene = sceneController;
             if (sceneController.dataController == null)
             {
                 sceneController.dataController = DataController.Instance;
@@ -263,7 +262,7 @@ public class TutorialGamePlayState : StateFsm
                 int tempIndex = 0;
                 for (int i = 0; i < listCanvasElementCards.Count; i++)
                 {
-                    if (uiBatttleController.listElementCardBattle[i].idHero == 60)
+                    if (uiBatttleController.listElementCardBattle[i].idHero == (int)IDHeroes.Hit)
                     {
                         tempIndex = i;
                     }
