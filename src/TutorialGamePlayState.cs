@@ -386,9 +386,9 @@ public class TutorialGamePlayState : StateFsm
     /// </summary>
     private bool IsTutorialed()
     {
-        int i = PlayerPrefs.GetInt("tutorialLevel0", 0);
+        int completed = PlayerPrefs.GetInt("tutorialLevel0", 0);
         if (sceneController.levelCampaign > 0) return true;
-        if (i == 0) return false;
+        if (completed == 0) return false;
         return true;
     }
     // next step tut available
