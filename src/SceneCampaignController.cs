@@ -105,14 +105,12 @@ public class SceneCampaignController : SceneGameController
             DesignTowerSpawnCharacter designTargetTower = dataLevelDesignCurrent.listTowerSpawnCharacter[i];
 
             // khởi tạo tower
-            GameObject towerPos = DataController.Instance.dataResourceIngame.listPrefabTower[(int)designTargetTower.indexTower];
-            Vector3 posBase2 = new Vector3(0, 0, 0);
-            DesignTowerSpawnCharacter tempDesignTower = dataLevelDesignCurrent.listTowerSpawnCharacter[i];
-            posBase2 = this.posTowerMine.position;
-            posBase2.x += (tempDesignTower.distBettwenTower) * this.distScreen;
+            GameObject towerGo = DataController.Instance.dataResourceIngame.listPrefabTower[designTargetTower.indexTower];
+            Vector3 posBase2 = this.posTowerMine.position;
+            posBase2.x += (designTargetTower.distBettwenTower) * this.distScreen;
             SetZoneCamara(posBase2);
-            towerPos = Instantiate(towerPos, posBase2, Quaternion.identity);
-            TowerController towerOpositeController = towerPos.GetComponent<TowerController>();
+            towerGo = Instantiate(towerGo, posBase2, Quaternion.identity);
+            TowerController towerOpositeController = towerGo.GetComponent<TowerController>();
             listTowerEnemy.Add(towerOpositeController);
             towerOpositeController.idTower = 1;
             towerOpositeController.Init();
@@ -241,11 +239,11 @@ public class SceneCampaignController : SceneGameController
 
     protected override void ShowEndGameUI(int idPlayerLose)
     {
-        string keyTest = StringHelper.keyLevelId(levelCampaign, levelDiff);
+        string keyLevel = StringHelper.keyLevelId(levelCampaign, levelDiff);
         if (idPlayerLose == 0)
         {
             this.uiBattleController.ShowLose();
-            var lastLose = string.Equals(PlayerPrefs.GetString("LastLevelLose"), keyTest, StringComparison.Ordinal);
+            var lastLose = string.Equals(PlayerPrefs.GetString("LastLevelLose"), keyLevel, StringComparison.Ordinal);
             if (lastLose)
             {
                 dataController.ShowSpeciallOffer();
@@ -253,7 +251,7 @@ public class SceneCampaignController : SceneGameController
             }
 			else
 			{
-				PlayerPrefs.SetString("LastLevelLose", keyTest);
+				PlayerPrefs.SetString("LastLevelLose", keyLevel);
 			}
         }
         else
@@ -261,25 +259,25 @@ public class SceneCampaignController : SceneGameController
             ProfileUserController userController = this.dataController.userController;
             int i = 0;
             PlayerPrefs.SetString("LastLevelLose", String.Empty);
-            int oldStar = userController.GetStarLevel(keyTest);
+            int oldStar = userController.GetStarLevel(keyLevel);
             ItemReward itemReward;
-            userController.AddQuantityItem(1012, 1);
+            userController.AddQuantityItem((int)DailyQuestTypeId.WinLevel, 1);
             switch (levelDiff)
             {
                 case LevelDifficult.NORMAL:
-                    userController.AddQuantityItem(1000, 1);
+                    userController.AddQuantityItem((int)DailyQuestTypeId.WinNormalLevel, 1);
                     if (oldStar != 3 && numberStar == 3)
                     {
-                        userController.AddQuantityItem(2000, 1);
+                        userController.AddQuantityItem((int)ProcessQuestTypeId.ThreeStarNormalLevel, 1);
                         Debug.Log("Process Quest Added");
                         
                     }
                     break;
                 case LevelDifficult.ELITE:
-                    userController.AddQuantityItem(1001, 1);
+                    userController.AddQuantityItem((int)DailyQuestTypeId.WinEliteLevel, 1);
                     if (oldStar != 3 && numberStar == 3)
                     {
-                        userController.AddQuantityItem(2001, 1);
+                        userController.AddQuantityItem((int)ProcessQuestTypeId.ThreeStarEliteLevel, 1);
 
                     }
                     break;
@@ -288,7 +286,7 @@ public class SceneCampaignController : SceneGameController
             GameMannager.isWillShowAnim = true;
             if (oldStar < numberStar)
             {
-                userController.SetStarLevel(keyTest, numberStar);
+                userController.SetStarLevel(keyLevel, numberStar);
             }
             List<bool> listShowCard = new List<bool>();
             List<bool> listShowItem = new List<bool>();

@@ -57,7 +57,6 @@ public class TutorialGamePlayState : StateFsm
 
         if (!IsTutorialed())
         {
-            SceneCampaignController scene = sceneController;
             if (sceneController.dataController == null)
             {
                 sceneController.dataController = DataController.Instance;
@@ -263,7 +262,7 @@ public class TutorialGamePlayState : StateFsm
                 int tempIndex = 0;
                 for (int i = 0; i < listCanvasElementCards.Count; i++)
                 {
-                    if (uiBatttleController.listElementCardBattle[i].idHero == 60)
+                    if (uiBatttleController.listElementCardBattle[i].idHero == (int)IDHeroes.Hit)
                     {
                         tempIndex = i;
                     }
@@ -387,9 +386,9 @@ public class TutorialGamePlayState : StateFsm
     /// </summary>
     private bool IsTutorialed()
     {
-        int i = PlayerPrefs.GetInt("tutorialLevel0", 0);
+        int completed = PlayerPrefs.GetInt("tutorialLevel0", 0);
         if (sceneController.levelCampaign > 0) return true;
-        if (i == 0) return false;
+        if (completed == 0) return false;
         return true;
     }
     // next step tut available
