@@ -51,7 +51,7 @@ public class AttackBatDecide : AttackCharacterDecide {
 
     private bool IsAttack(float rangerAttack, TypeAttack typeAttack)
     {
-        float posEnemyX = DIS_MAX;
+        float dist = DIS_MAX;
         bool result = false;
 
         distMin = DIS_MAX;
@@ -64,8 +64,8 @@ public class AttackBatDecide : AttackCharacterDecide {
                 continue;
             }
 
-            posEnemyX = characterController.mtrans.position.x - otherController.mtrans.position.x;
-            posEnemyX = Mathf.Abs(posEnemyX);
+            dist = characterController.mtrans.position.x - otherController.mtrans.position.x;
+            dist = Mathf.Abs(dist);
             
             if (!otherController.infoParameter.isMoveGroud)
             {
@@ -81,12 +81,12 @@ public class AttackBatDecide : AttackCharacterDecide {
                     // Nếu rag đánh < dis attack hiện cạnh & < distance hiện tại thì add character. Chỉ đánh dc attac short nen chi add tam thoi khi co short
                     // Vậy dịch chuyển thì phải tìm lại vị trí mục tiêu
 
-                    if (!(posEnemyX < characterController.infoParameter.rangerAttackShort && posEnemyX < distMin))
+                    if (!(dist < characterController.infoParameter.rangerAttackShort && dist < distMin))
                     {
                         continue;
                     }
 
-                    distMin = posEnemyX;
+                    distMin = dist;
                     characterController.infoParameter.typeAttack = typeAttack;
                     posTarget = characterController.playerControllerOther.listCharacter[i].publicInfo.pointByHit.position;
                     characterController.infoParameter.posTarget = posTarget;
@@ -97,7 +97,7 @@ public class AttackBatDecide : AttackCharacterDecide {
             {
                 // Vd xét: Nếu ++++|----p=8.5 p1=27------++|+++. Đang mark target địch. Tầm đánh = 3. Nếu ngay chỗ character của biên thì phần đánh nằm ngoài tâm 
                 // Biên là interpolateAttack. p = |   (p-p1) - biên   | = 18.5  > tầm đánh = 3, không đánh được vì khi vào là focus vào địch đầu tiên
-                // Biên là interpolateAttack. p = |  posEnemyX +  biên   | = 18.5- 3  =15.5>tầm đánh = 3 không đánh được
+                // Biên là interpolateAttack. p = |  dist +  biên   | = 18.5- 3  =15.5>tầm đánh = 3 không đánh được
                 // Chấp nhận giá trị lớn hơn nếu đánh xa hơn
                 if (typeAttack == TypeAttack.ATTACK_SHORT)
                 {
@@ -109,21 +109,21 @@ public class AttackBatDecide : AttackCharacterDecide {
                 if (typeAttack == TypeAttack.ATTACK_SPECIAL)
                 {
                     // song le vi tri dance attack
-                    if (posEnemyX > rangerAttack + distInterpolateAttack / 2.0f || posEnemyX > distMin)
+                    if (dist > rangerAttack + distInterpolateAttack / 2.0f || dist > distMin)
                     {
                         continue;
                     }
                 }
                 else
                 {
-                    if (posEnemyX > rangerAttack + distInterpolateAttack || posEnemyX > distMin || posEnemyX < disMinAbleAttack)
+                    if (dist > rangerAttack + distInterpolateAttack || dist > distMin || dist < disMinAbleAttack)
                     {
                         continue;
                     }
                 }
 
                 // Nếu rag đánh < dis attack hiện cạnh & < distance hiện tại thì add character
-                distMin = posEnemyX;
+                distMin = dist;
                 characterController.infoParameter.typeAttack = typeAttack;
                 posTarget = characterController.playerControllerOther.listCharacter[i].publicInfo.pointByHit.position;
                 characterController.infoParameter.posTarget = posTarget;
@@ -132,11 +132,11 @@ public class AttackBatDecide : AttackCharacterDecide {
         }
 
         // Kiem tra tower
-        posEnemyX = characterController.mtrans.position.x - GetPosXAttackTower(characterController, characterController.towerControllerOther.mtrans.position.x);
-        posEnemyX = Mathf.Abs(posEnemyX);
-        if (posEnemyX < distMin && posEnemyX < rangerAttack)
+        dist = characterController.mtrans.position.x - GetPosXAttackTower(characterController, characterController.towerControllerOther.mtrans.position.x);
+        dist = Mathf.Abs(dist);
+        if (dist < distMin && dist < rangerAttack)
         {
-            distMin = posEnemyX;
+            distMin = dist;
             characterController.infoParameter.typeAttack = typeAttack;
 
             // Lay trung tam tower attack
