@@ -9,9 +9,9 @@ public class AttackChampionDicede : AttackCharacterDecide {
     // Trả ve true nếu có chác kích hoat dc target
     protected override bool IsAbleAttack()
     {
-        float posEnemyX = DIS_MAX;
+        float dist = DIS_MAX;
         bool result = false;
-        distMin = posEnemyX;
+        distMin = dist;
 
         if (IsAbleAttackSpecial())
         {
@@ -28,11 +28,11 @@ public class AttackChampionDicede : AttackCharacterDecide {
                 continue;
             }
 
-            posEnemyX = characterController.mtrans.position.x - characterController.playerControllerOther.listCharacter[i].mtrans.position.x;
-            posEnemyX = Mathf.Abs(posEnemyX);
+            dist = characterController.mtrans.position.x - characterController.playerControllerOther.listCharacter[i].mtrans.position.x;
+            dist = Mathf.Abs(dist);
 
             // Nếu rag đánh < dis attack hiện cạnh & < distance hiện tại thì add character
-            if (posEnemyX > characterController.infoParameter.rangerAttackShort || posEnemyX > distMin)
+            if (dist > characterController.infoParameter.rangerAttackShort || dist > distMin)
             {
                 continue;
             }
@@ -42,18 +42,18 @@ public class AttackChampionDicede : AttackCharacterDecide {
                 continue;
             }
 
-            distMin = posEnemyX;
+            distMin = dist;
             characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SHORT;
             posTarget = characterController.playerControllerOther.listCharacter[i].publicInfo.pointByHit.position;
             result = true;
         }
 
         // Kiem tra tower
-        posEnemyX = characterController.mtrans.position.x - GetPosXAttackTower(characterController, characterController.towerControllerOther.mtrans.position.x);
-        posEnemyX = Mathf.Abs(posEnemyX);
-        if (posEnemyX < distMin && posEnemyX < characterController.infoParameter.rangerAttackShort)
+        dist = characterController.mtrans.position.x - GetPosXAttackTower(characterController, characterController.towerControllerOther.mtrans.position.x);
+        dist = Mathf.Abs(dist);
+        if (dist < distMin && dist < characterController.infoParameter.rangerAttackShort)
         {
-            distMin = posEnemyX;
+            distMin = dist;
 
             // Lay trung tam tower attack
             posTarget = characterController.towerControllerOther.mtrans.position;
@@ -68,7 +68,7 @@ public class AttackChampionDicede : AttackCharacterDecide {
     // Sẽ check có dương mục tiêu hay không khi đã là target. Khi đó mới dc mục tiêu target
     protected override bool IsAbleAttackSpecial()
     {
-        float posEnemyX = DIS_MAX;
+        float dist = DIS_MAX;
         bool result = false;
 
         if (!characterController.stateParameter.isAbleSkillSpecial)
@@ -90,11 +90,11 @@ public class AttackChampionDicede : AttackCharacterDecide {
                 continue;
             }
 
-            posEnemyX = characterController.mtrans.position.x - characterController.playerControllerOther.listCharacter[i].mtrans.position.x;
-            posEnemyX = Mathf.Abs(posEnemyX);
+            dist = characterController.mtrans.position.x - characterController.playerControllerOther.listCharacter[i].mtrans.position.x;
+            dist = Mathf.Abs(dist);
 
             // Nếu rag đánh < dis attack hiện cạnh & < distance hiện tại thì add character
-            if (posEnemyX > characterController.infoParameter.rangerAttackSpecial || posEnemyX > distMin)
+            if (dist > characterController.infoParameter.rangerAttackSpecial || dist > distMin)
             {
                 continue;
             }
@@ -104,7 +104,7 @@ public class AttackChampionDicede : AttackCharacterDecide {
                 continue;
             }
 
-            distMin = posEnemyX;
+            distMin = dist;
             characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SPECIAL;
             posTarget = characterController.playerControllerOther.listCharacter[i].publicInfo.pointByHit.position;
             characterController.infoParameter.posTarget = posTarget;
@@ -112,11 +112,11 @@ public class AttackChampionDicede : AttackCharacterDecide {
         }
 
         // Kiem tra tower
-        posEnemyX = characterController.mtrans.position.x - GetPosXAttackTower(characterController, characterController.towerControllerOther.mtrans.position.x);
-        posEnemyX = Mathf.Abs(posEnemyX);
-        if (posEnemyX < distMin && posEnemyX < characterController.infoParameter.rangerAttackSpecial)
+        dist = characterController.mtrans.position.x - GetPosXAttackTower(characterController, characterController.towerControllerOther.mtrans.position.x);
+        dist = Mathf.Abs(dist);
+        if (dist < distMin && dist < characterController.infoParameter.rangerAttackSpecial)
         {
-            distMin = posEnemyX;
+            distMin = dist;
 
             // Lay trung tam tower attack
             posTarget = characterController.towerControllerOther.mtrans.position;
