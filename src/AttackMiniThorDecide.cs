@@ -12,7 +12,7 @@ public class AttackMiniThorDecide : AttackCharacterDecide
 
     protected override bool IsAbleAttackSpecial()
     {
-        float minDist = DIS_MAX;
+        float dist = DIS_MAX;
         bool result = false;
         if (!characterController.stateParameter.isAbleSkillSpecial || !characterController.stateParameter.isAttackAuto)
         {
@@ -26,24 +26,24 @@ public class AttackMiniThorDecide : AttackCharacterDecide
                 continue;
             }
             GetDistInterpolate(characterController, tmpCharacter);
-            minDist = GetDistTwoCharacter(characterController, tmpCharacter);
-            minDist = Mathf.Abs(minDist);
-            if (minDist > characterController.infoParameter.rangerAttackSpecial + distInterpolateAttack || minDist > distMin)
+            dist = GetDistTwoCharacter(characterController, tmpCharacter);
+            dist = Mathf.Abs(dist);
+            if (dist > characterController.infoParameter.rangerAttackSpecial + distInterpolateAttack || dist > distMin)
             {
                 continue;
             }
-            distMin = minDist;
+            distMin = dist;
             characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SPECIAL;
             posTarget = characterController.playerControllerOther.listCharacter[i].publicInfo.pointByHit.position;
             characterController.infoParameter.posTarget = posTarget;
             result = true;
         }
-        minDist = characterController.mtrans.position.x - GetPosXAttackTower(characterController, characterController.towerControllerOther.mtrans.position.x);
-        minDist = Mathf.Abs(minDist);
+        dist = characterController.mtrans.position.x - GetPosXAttackTower(characterController, characterController.towerControllerOther.mtrans.position.x);
+        dist = Mathf.Abs(dist);
 
-        if (minDist < distMin && minDist < characterController.infoParameter.rangerAttackSpecial + distInterpolateAttack)
+        if (dist < distMin && dist < characterController.infoParameter.rangerAttackSpecial + distInterpolateAttack)
         {
-            distMin = minDist;
+            distMin = dist;
             posTarget = characterController.towerControllerOther.mtrans.position;
             characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SPECIAL;
             characterController.infoParameter.posTarget = posTarget;
