@@ -22,13 +22,13 @@ public class AttackCentaurDecide : AttackCharacterDecide
 		}
         for(int i=0; i< characterController.playerControllerOther.listCharacter.Count; i++)
         {
-            BaseCharacterController   tempy			=	characterController.playerControllerOther.listCharacter[i];
-            if(IsOvercomming(characterController, tempy))
+            BaseCharacterController   temp			=	characterController.playerControllerOther.listCharacter[i];
+            if(IsOvercomming(characterController, temp))
             {
                 continue;
             }
-            dist				=	GetDistTwoCharacter(characterController, tempy);
-            if(tempy.infoParameter.isMoveGroud)
+            dist				=	GetDistTwoCharacter(characterController, temp);
+            if(temp.infoParameter.isMoveGroud)
             {
                 if(dist > characterController.infoParameter.rangerAttackShort || dist > distMin)
                 {
@@ -73,17 +73,17 @@ public class AttackCentaurDecide : AttackCharacterDecide
         }
         for(int i=0; i< characterController.playerControllerOther.listCharacter.Count; i++)
         {
-            BaseCharacterController   tempy			=	characterController.playerControllerOther.listCharacter[i];
+            BaseCharacterController   temp			=	characterController.playerControllerOther.listCharacter[i];
             //  nếu nó là trên  trời  thì thôi
-            if(!tempy.infoParameter.isMoveGroud)
+            if(!temp.infoParameter.isMoveGroud)
             {
                 continue;
             }
-            if(IsOvercomming(characterController, tempy))
+            if(IsOvercomming(characterController, temp))
             {
                 continue;
             }
-            dist				=	characterController.mtrans.position.x	- tempy.mtrans.position.x;
+            dist				=	characterController.mtrans.position.x	- temp.mtrans.position.x;
             dist				=	Mathf.Abs(dist);
             if(dist > characterController.infoParameter.rangerAttackSpecial || dist > distMin)
             {
@@ -91,7 +91,7 @@ public class AttackCentaurDecide : AttackCharacterDecide
             }
             distMin				=	dist;
             characterController.infoParameter.typeAttack		=	TypeAttack.ATTACK_SPECIAL;
-            posTarget			=	tempy.publicInfo.pointByHit.position;
+            posTarget			=	temp.publicInfo.pointByHit.position;
             characterController.infoParameter.posTarget			=	posTarget;
             isAbleAttacK		=	true;
         }
