@@ -47,7 +47,7 @@ public class AttackArcherDecide : AttackCharacterDecide
                 characterController.infoParameter.typeAttack = TypeAttack.ATTACK_SHORT;  
              } else
             {
-                if (otherController.idCharacter == 69)
+                if (otherController.idCharacter == (int)IDHeroes.BossMelee)
                     continue;
                 characterController.infoParameter.typeAttack = TypeAttack.ATTACK_LONG;
 

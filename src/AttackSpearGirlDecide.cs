@@ -50,7 +50,7 @@ public class AttackSpearGirlDecide : AttackCharacterDecide
             }
             else
             {
-                if (target.idCharacter == 69
+                if (target.idCharacter == (int)IDHeroes.BossMelee
                     && dist < rangeMinAttackLongSpider + distInterpolateAttack)
                 {
                     ableAttack = false;
