@@ -72,18 +72,13 @@ public class AppInfoItem :MonoBehaviour
         string textureName = Application.persistentDataPath;
         textureName += "/" + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(url)).Replace('/', '_');
 
-        string uri = textureName;
-
-
         bool web = false;
 
         WWW www;
 
-        bool flag = false;
+        bool isCached = File.Exists(textureName);
 
-        flag = File.Exists(textureName);
-
-        if(flag)
+        if(isCached)
         {
             DateTime lastWriteTimeUtc = File.GetLastWriteTimeUtc(textureName);
 
@@ -93,14 +88,13 @@ public class AppInfoItem :MonoBehaviour
 
             if (totalHours > 300)
             {
-                flag = false;
+                isCached = false;
             }
         }
 
-        if (flag)
+        if (isCached)
         {
-            string textureNames = "file://" + uri;
-            www = new WWW(textureNames);
+            www = new WWW("file://" + textureName);
         }
         else
         {
