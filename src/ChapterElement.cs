@@ -44,11 +44,10 @@ public class ChapterElement : MonoBehaviour
     void SetNumber(int idNumber)
     {
         if (idNumber > 99) return;
-        int num = 0;
-        num = (int)idNumber / 10;
-        sprNumberOne.sprite = DataController.Instance.dataResource.GetNumber(num);
-        num = (int)idNumber % 10;
-        sprNumberTwo.sprite = DataController.Instance.dataResource.GetNumber(num);
+        int digit = idNumber / 10;
+        sprNumberOne.sprite = DataController.Instance.dataResource.GetNumber(digit);
+        digit = idNumber % 10;
+        sprNumberTwo.sprite = DataController.Instance.dataResource.GetNumber(digit);
     }
 
     void OnMouseUpAsButton()
