@@ -150,7 +150,7 @@ public class BattleDeckView : MonoBehaviour
     {
         for (int i = 0; i < listElement.Count; i++)
         {
-            int count = listElement[i].indexOnDeckBattle = -1;
+            listElement[i].indexOnDeckBattle = -1;
             for (int j = 0; j < inputGroup.crew.Length; j++)
             {
                 if (listElement[i].idHero == (int)inputGroup.crew[j])
@@ -352,7 +352,7 @@ public class BattleDeckView : MonoBehaviour
             pointerManaCost.text = "Mana : " + shopCharacterData.manaCost;
             pointerLevel.text = level.ToString();
             pointerName.text = shopCharacterData.nameItem;
-            pointerRace.sprite = getRaceSprite((int)shopCharacterData.raceHero);
+            pointerRace.sprite = getRaceSprite(shopCharacterData.raceHero);
             outterGlowRarity.sprite = outterGlow;
             pointerCanvasGroup.alpha = 1;
             pointerCanvasGroup.interactable = true;
