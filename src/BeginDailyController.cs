@@ -30,8 +30,7 @@ public class BeginDailyController : MonoBehaviour
     {
         listDay[dayReward].DoReward();
 
-        int nextDay = 0;
-        nextDay = dayReward + 1;
+        int nextDay = dayReward + 1;
         SetDayNextLogin(nextDay);
         DateTime newDay = DateTime.Today;
         PlayerPrefs.SetString("BeginDailyLoginNewDay", newDay.ToBinary().ToString());
