@@ -22,7 +22,7 @@ public static class DataConfig
         { (int)(IDHeroes.LightningAssasin), 12},
         { (int)(IDHeroes.Marksman), 13},
         { (int)(IDHeroes.MusketInfantry), 14},
-        { (int)(IDHeroes.Pirates), CURRENT_VERSION},
+        { (int)(IDHeroes.Pirates), 15},
         { (int)(IDHeroes.Pistolier), 16},
         { (int)(IDHeroes.MinionMelee), 17},
         { (int)(IDHeroes.MinionSniper), 18},
@@ -56,7 +56,7 @@ public static class DataConfig
         { (int)(IDCards.LightningAssasinCard), 12},
         { (int)(IDCards.MarksmanCard), 13},
         { (int)(IDCards.MusketInfantryCard), 14},
-        { (int)(IDCards.PiratesCard), CURRENT_VERSION},
+        { (int)(IDCards.PiratesCard), 15},
         { (int)(IDCards.PistolierCard), 16},
         { (int)(IDCards.MinionMeleeCard), 17},
         { (int)(IDCards.MinionSniperCard), 18},
@@ -87,7 +87,7 @@ public static class DataConfig
         { (int)(IDItems.Marksman), 13},
         { (int)(IDItems.MasterArcher), 14},
 
-        { (int)(IDItems.Mechanismo), CURRENT_VERSION},
+        { (int)(IDItems.Mechanismo), 15},
         { (int)(IDItems.NinjaAssassin), 16},
         { (int)(IDItems.NobleGown), 17},
         { (int)(IDItems.ProductionMedal), 18},
@@ -190,7 +190,7 @@ public static class DataConfig
         { 12, 12 },
         { 13, 13 },
         { 14, 14 },
-        { 15, CURRENT_VERSION },
+        { 15, 15 },
     };
 
     public static Dictionary<int, int> HASH_ID_DAILY_QUEST = new Dictionary<int, int>()
