@@ -111,10 +111,10 @@ public class DailyQuestController : MonoBehaviour
     {
         for(int i = 0; i < listQuestData.Length; i++)
         {
-            var questView = listQuestData[i];
-            bool isReceived =questView.IsReceived();
-            bool isDoneQuest = questView.IsDoneThisQuest();
-            string process = questView.GetProcess();
+            var quest = listQuestData[i];
+            bool isReceived =quest.IsReceived();
+            bool isDoneQuest = quest.IsDoneThisQuest();
+            string process = quest.GetProcess();
             dailyQuestView.SetStateElement(i, isReceived, isDoneQuest, process);
         }
         dailyQuestView.SetButtonCompleteAll(IsCompleteAll());
