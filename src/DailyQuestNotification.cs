@@ -14,13 +14,13 @@ public class DailyQuestNotification : LobbyNotification
 
     public override bool IsAllowNotice()
     {
-        var listview = DataController.Instance.shopdataController.listDailyQuestDatas;
-        for (int i = 0; i < listview.Length; i++)
+        var listQuestData = DataController.Instance.shopdataController.listDailyQuestDatas;
+        for (int i = 0; i < listQuestData.Length; i++)
         {
-            if (!listview[i].IsDoneThisQuest())
+            if (!listQuestData[i].IsDoneThisQuest())
                 continue;
 
-            if (listview[i].IsReceived())
+            if (listQuestData[i].IsReceived())
                 continue;
 
             return true;
