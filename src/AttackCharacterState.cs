@@ -348,11 +348,7 @@ public class AttackCharacterState : BaseCharacterState
 
     public float GetSpeedWithDistAndAngle(float dist, float engle, float gravity)
     {
-        float kq = 0;
-
-
-        kq = LaunchSpeed(dist, 0, gravity, engle * Mathf.Deg2Rad);
-        return kq;
+        return LaunchSpeed(dist, 0, gravity, engle * Mathf.Deg2Rad);
     }
 
     public float LaunchSpeed(float distance, float yOffset, float gravity, float angle)
