@@ -95,9 +95,9 @@ public class AttackCharacterState : BaseCharacterState
             characterController.direction = -1;
             if (characterController.mtrans.localScale.x != -1)
             {
-                Vector3 a = characterController.mtrans.localScale;
-                a.x = -1;
-                characterController.mtrans.localScale = a;
+                Vector3 scale = characterController.mtrans.localScale;
+                scale.x = -1;
+                characterController.mtrans.localScale = scale;
             }
         }
         else
@@ -106,9 +106,9 @@ public class AttackCharacterState : BaseCharacterState
 
             if (characterController.mtrans.localScale.x != 1)
             {
-                Vector3 a = characterController.mtrans.localScale;
-                a.x = 1;
-                characterController.mtrans.localScale = a;
+                Vector3 scale = characterController.mtrans.localScale;
+                scale.x = 1;
+                characterController.mtrans.localScale = scale;
             }
 
         }
