@@ -12,7 +12,7 @@ public class AttackCentaureState : AttackCharacterState
     private string						aniS32							=	"attack3_2";
     private Vector3 					posStart 						= 	new Vector3(0f, 0f, 0f);
     private Vector3 					tempVector 						= 	new Vector3(0f, 0f, 0f);
-    private Vector2 					tempVecro2 						= 	new Vector2(0f, 0f);
+    private Vector2 					tempVector2 						= 	new Vector2(0f, 0f);
 	private bool 						isChaseS3						= 	false;
     public override void Init(BaseCharacterController characterController)
     {
