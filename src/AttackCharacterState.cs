@@ -50,7 +50,7 @@ public class AttackCharacterState : BaseCharacterState
 
         if (characterController.stateParameter.isRequestActiveSkillSpecial)
         {
-            typeAttack = 2;
+            typeAttack = (int)TypeAttack.ATTACK_SPECIAL;
             isPlayerRequestS3 = true;
         }
         else
@@ -61,19 +61,19 @@ public class AttackCharacterState : BaseCharacterState
 
         switch (typeAttack)
         {
-            case 0:
+            case (int)TypeAttack.ATTACK_SHORT:
                 {
                     characterController.stateParameter.isDoingAttack = true;
                     AttackShort();
                     break;
                 }
-            case 1:
+            case (int)TypeAttack.ATTACK_LONG:
                 {
                     characterController.stateParameter.isDoingAttack = true;
                     AttackLong();
                     break;
                 }
-            case 2:
+            case (int)TypeAttack.ATTACK_SPECIAL:
                 {
                     characterController.stateParameter.isDoingAttack = true;
                     AttackSpecial();
@@ -246,21 +246,21 @@ public class AttackCharacterState : BaseCharacterState
             characterController.stateParameter.isRequestActiveSkillSpecial = false;
             characterController.stateParameter.isAbleSkillSpecial = false;
             characterController.StartCountDownSkillSpecial();
-            return 2;
+            return (int)TypeAttack.ATTACK_SPECIAL;
         }
 
 
         if (characterController.infoParameter.disMinTarget < characterController.dataCharacter.rangeDetectAttackShort)
         {
-            return 0;
+            return (int)TypeAttack.ATTACK_SHORT;
         }
         else if (characterController.infoParameter.disMinTarget < characterController.dataCharacter.rangeDetectAttackLong)
         {
-            return 1;
+            return (int)TypeAttack.ATTACK_LONG;
         }
         else
         {
-            return 1;
+            return (int)TypeAttack.ATTACK_LONG;
 
         }
 
@@ -276,17 +276,17 @@ public class AttackCharacterState : BaseCharacterState
             switch (typeAttack)
             {
 
-                case 0:
+                case (int)TypeAttack.ATTACK_SHORT:
                     {
                         AttackShortEnforce();
                         break;
                     }
-                case 1:
+                case (int)TypeAttack.ATTACK_LONG:
                     {
                         AttackLongEnforce();
                         break;
                     }
-                case 2:
+                case (int)TypeAttack.ATTACK_SPECIAL:
                     {
                         AttackSpecialEnforce();
                         break;
@@ -320,18 +320,18 @@ public class AttackCharacterState : BaseCharacterState
         float timeChange = 0;
         switch (typeAttack)
         {
-            case 0:
+            case (int)TypeAttack.ATTACK_SHORT:
                 {
                     timeChange = characterController.dataCharacter.delaySpeedS1;
                     break;
                 }
-            case 1:
+            case (int)TypeAttack.ATTACK_LONG:
                 {
                     timeChange = characterController.dataCharacter.delaySpeedS2;
                     break;
                 }
 
-            case 2:
+            case (int)TypeAttack.ATTACK_SPECIAL:
                 {
                     timeChange = characterController.dataCharacter.delaySpeedS3;
                     break;

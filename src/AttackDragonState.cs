@@ -51,11 +51,11 @@ public class AttackDragonState : AttackCharacterState
     {
         if (isRaySkill1)
         {
-            RayCastSkill(0);
+            RayCastSkill((int)TypeAttack.ATTACK_SHORT);
         }
         else if (isRaySkill3)
         {
-            RayCastSkill(2);
+            RayCastSkill((int)TypeAttack.ATTACK_SPECIAL);
         }
     }
 
@@ -126,7 +126,7 @@ public class AttackDragonState : AttackCharacterState
         yield return timeCountDown;
 
         // Neu danh thuong hoac s1 thi oke. Con danh attack3 thi active tim return pos
-        if (typeAttack != 2)
+        if (typeAttack != (int)TypeAttack.ATTACK_SPECIAL)
         {
             isRaySkill1 = false;
 
@@ -256,7 +256,7 @@ public class AttackDragonState : AttackCharacterState
     // Tinh sat thuong character
     private void TakeDamageChacter(int typeAttack, BaseCharacterController character)
     {
-        if (typeAttack == 0)
+        if (typeAttack == (int)TypeAttack.ATTACK_SHORT)
         {
             // Neu chua dinh trung s1 thi go sat thuong. Add character da danh trung vao list
             if (!listCharacterHitedS1.Contains(character))
@@ -265,7 +265,7 @@ public class AttackDragonState : AttackCharacterState
                 listCharacterHitedS1.Add(character);
 
                 // Coroutine danh trung lan 2
-                StartCoroutine(CountTakeDameAgain(character, 0));
+                StartCoroutine(CountTakeDameAgain(character, (int)TypeAttack.ATTACK_SHORT));
             }
         }
         else
@@ -277,7 +277,7 @@ public class AttackDragonState : AttackCharacterState
                 listCharacterHitedS3.Add(character);
 
                 // Coroutine danh trung lan 2
-                StartCoroutine(CountTakeDameAgain(character, 2));
+                StartCoroutine(CountTakeDameAgain(character, (int)TypeAttack.ATTACK_SPECIAL));
             }
         }
 
@@ -288,7 +288,7 @@ public class AttackDragonState : AttackCharacterState
     {
         yield return Yielders.Get(timeAttackAgain);
 
-        if (typeAttack == 0)
+        if (typeAttack == (int)TypeAttack.ATTACK_SHORT)
         {
             if (listCharacterHitedS1.Contains(character))
             {
@@ -307,7 +307,7 @@ public class AttackDragonState : AttackCharacterState
     private void TakeDamageTower(int typeAttack, TowerController towerController)
     {
         FunctionHelper.ShowDebugColorRed("Damage tower 2");
-        if (typeAttack == 0)
+        if (typeAttack == (int)TypeAttack.ATTACK_SHORT)
         {
             if (!isDamagedS1Tower)
             {
@@ -316,7 +316,7 @@ public class AttackDragonState : AttackCharacterState
                 isDamagedS1Tower = true;
 
                 // Coroutine danh trung lan 2
-                StartCoroutine(CountTakeDameTowerAgain(towerController, 0));
+                StartCoroutine(CountTakeDameTowerAgain(towerController, (int)TypeAttack.ATTACK_SHORT));
             }
         }
         else
@@ -328,7 +328,7 @@ public class AttackDragonState : AttackCharacterState
                 isDamagedS3Tower = true;
 
                 // Coroutine danh trung lan 2
-                StartCoroutine(CountTakeDameTowerAgain(towerController, 2));
+                StartCoroutine(CountTakeDameTowerAgain(towerController, (int)TypeAttack.ATTACK_SPECIAL));
             }
         }
 
@@ -338,7 +338,7 @@ public class AttackDragonState : AttackCharacterState
     {
         yield return Yielders.Get(timeAttackAgain);
 
-        if (typeAttack == 0)
+        if (typeAttack == (int)TypeAttack.ATTACK_SHORT)
         {
             isDamagedS1Tower = false;
         }
@@ -355,13 +355,13 @@ public class AttackDragonState : AttackCharacterState
         {
             switch (typeAttack)
             {
-                case 0:
+                case (int)TypeAttack.ATTACK_SHORT:
                     AttackShortEnforce();
                     break;
-                case 1:
+                case (int)TypeAttack.ATTACK_LONG:
                     AttackLongEnforce();
                     break;
-                case 2:
+                case (int)TypeAttack.ATTACK_SPECIAL:
                     AttackSpecialEnforce();
                     break;
                 default:
