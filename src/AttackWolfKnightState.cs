@@ -187,7 +187,7 @@ public class AttackWolfKnightState : AttackCharacterState
 			{
 				return true;
 			}
-			if(cCon.idCharacter == 56)
+			if(cCon.idCharacter == (int)IDHeroes.Dragon)
 			{
 				dist = characterController.playerControllerOther.listCharacter[i].mtrans.position.x - characterController.mtrans.position.x;
 				dist = Mathf.Abs(dist);
