@@ -39,10 +39,10 @@ public class AttackFrozenKingState : AttackCharacterState
     {
         for (int i = 0; i < frozenKingController.objFxS3Static.numberFx; i++)
         {
-            GameObject temp = ObjectPoolManager.instance.SpawnObjInGame(2,SceneGameController.instance.dataController.dataResourceIngame);
+            GameObject temp = ObjectPoolManager.instance.SpawnObjInGame(TYPE_OBJ_IN_GAME.WEAPON_S2_KING_FROZEN,SceneGameController.instance.dataController.dataResourceIngame);
             WeaponS2KingFrozenController weaponS2KingFrozenController = temp.GetComponent<WeaponS2KingFrozenController>();
 
-            weaponS2KingFrozenController.InitConstant(2);
+            weaponS2KingFrozenController.InitConstant((int)TYPE_OBJ_IN_GAME.WEAPON_S2_KING_FROZEN);
             weaponS2KingFrozenController.mTrans.position = frozenKingController.objFxS3Static.listTransFX[i].position;
 
             temp.SetActive(true);

@@ -43,7 +43,7 @@ public class AttackSpiderGreenState : AttackCharacterState
             }
         }
         /// gọi vụ nổ
-        GameObject 	tempObj			=	ObjectPoolManager.instance.SpawnObjInGame(5, SceneGameController.instance.dataController.dataResourceIngame);
+        GameObject 	tempObj			=	ObjectPoolManager.instance.SpawnObjInGame(TYPE_OBJ_IN_GAME.EXPLOSION_SPIDER_GREEN, SceneGameController.instance.dataController.dataResourceIngame);
         tempObj.SetActive(true);
         tempVector			=	characterController.mtrans.position;
         tempVector.y		+=	0.5f;
