@@ -80,7 +80,7 @@ public class AttackCentaureState : AttackCharacterState
         {
             isChaseS3										=	false;
             characterController.aniController.PlayAnim(aniS32, false);
-            if(timeAttackSpecial							==	-1f)
+            if(timeAttackSpecial							==	TIME_NOT_SET)
             {
                 timeAttackSpecial							=	characterController.aniController.GetTimeAniCurrent();
             }

@@ -38,7 +38,7 @@ public class AttackDragonState : AttackCharacterState
     private List<BaseCharacterController> listCharacterHitedS3 = new List<BaseCharacterController>();
 
     // Tim so sanh de attack day ve vi tri
-    private float timeReturnPos = -1;
+    private float timeReturnPos = TIME_NOT_SET;
 
     // Van toc xai chung cho ca ac state
     protected Vector2 velocity = new Vector2(0, 0);
@@ -153,7 +153,7 @@ public class AttackDragonState : AttackCharacterState
         dragonController.objFxs3.SetActive(false);
         characterController.aniController.PlayAnim(nameAniReturnPos, false);
 
-        if (timeReturnPos == -1)
+        if (timeReturnPos == TIME_NOT_SET)
         {
             timeReturnPos = characterController.aniController.GetTimeAniCurrent();
         }
