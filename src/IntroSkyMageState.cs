@@ -42,7 +42,7 @@ public class IntroSkyMageState : IntroStateCharacter
     }
     protected override IEnumerator ChangeStateMoveToTower()
     {
-        this.timeIntro = (float)(this.characterController.aniController.GetTimeAniCurrent());
+        this.timeIntro = this.characterController.aniController.GetTimeAniCurrent();
         yield return new WaitForSeconds(this.timeIntro);
         this.stateController.TransitionToState(this.stateController.moveToTowerState);
     }
